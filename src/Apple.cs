@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class Apple : System.IComparable<Apple>
+{
+    public string Name;
+    public int price;
+
+    public Apple(string namae_new,int new_price)  
+    {  
+       Name=namae_new;
+       price=new_price;
+    }  
+    public int CompareTo(Apple other)  
+    {  
+        if (other == null)  
+            return 1;  
+  
+       return this.price-other.price;  
+    }  
+}

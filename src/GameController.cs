@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// No members, so attaching this component adds no behaviour.
+/// </summary>
+public class GameController : MonoBehaviour {
+	
+}

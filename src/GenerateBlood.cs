@@ -1,0 +1,26 @@
+using UnityEngine;
+
+public class GenerateBlood : MonoBehaviour {
+
+	public GameObject blood;
+	float timerr;
+	// Use this for initialization
+	void Start () {
+	}
+	
+	// Update is called once per frame
+	void Update () {
+
+		float dist=Vector3.Distance (transform.position, Camera.main.transform.position);
+		// Within 2 units of the camera, spawns blood at once, then every 2 s.
+		if (dist <= 2) {
+			timerr-=Time.deltaTime;
+			if(timerr<=0)
+			{
+				timerr=2;
+				
+				GameObject temp=(GameObject)Instantiate(blood,transform.position,Quaternion.identity);
+			}
+		}
+	}
+}

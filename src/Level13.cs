@@ -1,0 +1,61 @@
+using UnityEngine;
+
+public class Level13 : MonoBehaviour
+{
+    public GameObject myPlayer, newLocation;
+    public GameObject[] allPositions;
+    public GameObject[] myEnemy;
+
+    int totalEnemiesGenerated;
+
+    public GameObject slander;
+    public GameObject slanderPosition;
+    bool isSlanderGenerated;
+
+    // Use this for initialization
+    void Start()
+    {
+
+    
+	}
+
+    void OnEnable()
+    {
+        isSlanderGenerated = false;
+        totalEnemiesGenerated = 0;
+        myPlayer.transform.position = newLocation.transform.position;
+        myPlayer.transform.rotation = newLocation.transform.localRotation;
+
+
+        Instantiate(myEnemy[Random.Range(0, myEnemy.Length - 1)], allPositions[0].transform.position, Quaternion.identity);
+        Instantiate(myEnemy[Random.Range(0, myEnemy.Length - 1)], allPositions[0].transform.position, Quaternion.identity);
+        InvokeRepeating("EnemyGenrator", 2, 1);
+
+
+    }
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+
+    void EnemyGenrator()
+    {
+        GameObject[] totalEnemies = GameObject.FindGameObjectsWithTag("Enemy");
+        if (totalEnemies.Length < 2 && totalEnemiesGenerated < 5)
+        {
+            totalEnemiesGenerated++;
+
+            if (totalEnemiesGenerated > 3 && isSlanderGenerated == false)
+            {
+                isSlanderGenerated = true;
+                Instantiate(slander, slanderPosition.transform.position, Quaternion.identity);
+            }
+
+
+            Instantiate(myEnemy[Random.Range(0, myEnemy.Length - 1)], allPositions[Random.Range(0, allPositions.Length - 1)].transform.position, Quaternion.identity);
+        }
+    }
+
+	
+}

@@ -1,0 +1,78 @@
+using UnityEngine;
+
+public class Level17 : MonoBehaviour
+{
+    public GameObject myPlayer, newLocation;
+    public GameObject[] allPositions;
+    public GameObject[] myEnemy;
+
+    int totalEnemiesGenerated;
+    public GameObject salnderPos;
+    public GameObject slander;
+    // Use this for initialization
+    void Start ()
+    {
+
+	}
+    void OnEnable()
+    {
+       
+
+        
+        totalEnemiesGenerated = 0;
+        myPlayer.transform.position = newLocation.transform.position; ;
+        myPlayer.transform.rotation = newLocation.transform.localRotation;
+
+        
+            Instantiate(myEnemy[Random.Range(0, myEnemy.Length - 1)], allPositions[0].transform.position, Quaternion.identity);
+            Instantiate(myEnemy[Random.Range(0, myEnemy.Length - 1)], allPositions[1].transform.position, Quaternion.identity);
+            Instantiate(myEnemy[Random.Range(0, myEnemy.Length - 1)], allPositions[2].transform.position, Quaternion.identity);
+
+        Instantiate(slander, salnderPos.transform.position, Quaternion.identity);
+
+        InvokeRepeating("EnemyGenrator", 2, 1);
+
+
+    }
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+
+    void EnemyGenrator()
+    {
+        GameObject[] totalEnemies = GameObject.FindGameObjectsWithTag("Enemy");
+        if (totalEnemies.Length < 5 && totalEnemiesGenerated < 8)
+        {
+            totalEnemiesGenerated++;
+
+            int d = GetFarestDistance();
+            Instantiate(myEnemy[Random.Range(0, myEnemy.Length - 1)], allPositions[d].transform.position, Quaternion.identity);
+
+            if (totalEnemiesGenerated == 6)
+            {
+                Instantiate(slander, salnderPos.transform.position, Quaternion.identity);
+            }
+
+          
+        }
+    }
+    int GetFarestDistance()
+    {
+        float far = 1;
+        int t = 0;
+        for (int i = 0; i < allPositions.Length; i++)
+        {
+            float b;
+            b = Vector3.Distance(allPositions[i].transform.position, Camera.main.transform.position);
+
+            if (b >= far)
+            {
+                far = b;
+                t = i;
+            }
+        }
+        return t;
+    }
+}

@@ -1,0 +1,44 @@
+using UnityEngine;
+using UnityEngine.EventSystems;
+public class PointerDownTracker : MonoBehaviour, IPointerDownHandler, IPointerUpHandler
+{
+	public static bool pointerDown = false;
+	private GameObject lvlHandler;
+	private GameObject Playerr;
+	private GunHanddle gunHandleObj;
+	private GameObject myGun;
+	void Start()
+	{
+		lvlHandler = GameObject.Find("LevelHandler");
+		Playerr = lvlHandler.GetComponent<LevelHandler>().player;
+	}
+    public void OnPointerDown(PointerEventData eventData)
+    {
+        pointerDown = true;
+   
+
+		}
+  
+    public void OnPointerUp(PointerEventData eventData)
+    {
+        pointerDown = false;
+   
+    }
+	void Update()
+	{
+
+		if (pointerDown)
+		{
+			
+			print("DOWN");
+			Playerr.GetComponent<FPSController>().Jump(pointerDown);
+			
+		}
+		
+		else
+		{
+			Playerr.GetComponent<FPSController>().Jump(pointerDown);
+		
+		}
+	}
+}

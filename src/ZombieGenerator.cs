@@ -1,0 +1,38 @@
+using UnityEngine;
+public class ZombieGenerator : MonoBehaviour
+{
+    public float walkRadius;
+    public GameObject zombie;
+     // Use this for initialization
+     void Start ()
+     {
+         InvokeRepeating("G",2f,2f);
+     }
+     
+     // Update is called once per frame
+     void Update ()
+     {
+         
+     }
+    
+     
+     Vector3 GetRandomPoint()
+     {
+         Vector3 randomDirection = Random.insideUnitSphere * walkRadius;
+         randomDirection += this.transform.position;
+         NavMeshHit hit;
+         NavMesh.SamplePosition(randomDirection,out hit,walkRadius,1);
+         Vector3 finalPosition=hit.position;
+         return finalPosition;
+     }
+    
+    void G()
+    {
+        GameObject[] totalenemies = GameObject.FindGameObjectsWithTag("Enemy");
+        if(totalenemies.Length<=2)
+        {
+              Vector3 point=GetRandomPoint();
+        GameObject item=Instantiate(zombie,point,Quaternion.identity) as GameObject;
+        }
+    }
+    }
