@@ -4,8 +4,7 @@ public class DestoryThisGO : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		// A missing enableSound key reads as 0, so sound starts muted.
-		if(PlayerPrefs.GetInt("enableSound")==1)
+		if(PlayerPrefs.GetFloat("SoundValue",1)==1)
 			{
 			GetComponent<AudioSource>().mute=false;
 			}

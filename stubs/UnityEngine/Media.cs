@@ -1,0 +1,168 @@
+// Stand-in for what a Unity player sees and hears (Animation, Animator, AudioSource, AudioClip,
+// AudioListener, Renderer, Material, AnimationCurve, Sprite) and for UnityEngine.UI's Text and
+// Image: not Unity. No art: names stand for clips and sprites; what is heard goes to Host.Events.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace UnityEngine
+{
+    public class AudioClip : Object
+    {
+        public AudioClip(string name) { this.name = name; }
+    }
+
+    public class Sprite : Object
+    {
+        public Sprite(string name) { this.name = name; }
+    }
+
+    public static class AudioListener
+    {
+        public static float volume = 1;
+    }
+
+    public class AudioSource : Behaviour
+    {
+        public AudioClip clip;
+        public float volume = 1;
+        public bool mute;
+        public bool playOnAwake = true;
+        internal int startFrame;
+
+        public bool isPlaying { get; private set; }
+
+        /// <summary>Heard when not muted and both its volume and the listener's are above 0.</summary>
+        internal bool heard { get { return !mute && volume > 0 && AudioListener.volume > 0 && !destroyed; } }
+
+        public void Play()
+        {
+            if (clip == null) return;
+            isPlaying = true;
+            startFrame = Host.FrameCount;
+            if (!Host.startedSounds.Contains(this)) Host.startedSounds.Add(this);
+        }
+
+        public void PlayOneShot(AudioClip oneShot)
+        {
+            if (oneShot != null && heard) Host.Events.Add("sound: " + oneShot.name);
+        }
+
+        public static void PlayClipAtPoint(AudioClip oneShot, Vector3 position)
+        {
+            if (oneShot != null && AudioListener.volume > 0) Host.Events.Add("sound: " + oneShot.name);
+        }
+    }
+
+    public class AnimationState
+    {
+        public float speed = 1;
+    }
+
+    public class Animation : Behaviour
+    {
+        readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
+        string playing;
+
+        public AnimationState this[string clipName]
+        {
+            get
+            {
+                if (!states.TryGetValue(clipName, out AnimationState state)) states[clipName] = state = new AnimationState();
+                return state;
+            }
+        }
+
+        public bool Play(string clipName) { playing = clipName; return true; }
+
+        public void CrossFade(string clipName) { playing = clipName; }
+
+        public void CrossFade(string clipName, float fadeLength) { playing = clipName; }
+
+        public bool IsPlaying(string clipName) { return playing == clipName; }
+    }
+
+    public class Animator : Behaviour
+    {
+        readonly Dictionary<string, bool> values = new Dictionary<string, bool>();
+
+        public void SetTrigger(string name) { values[name] = true; }
+
+        public void SetBool(string name, bool value) { values[name] = value; }
+
+        public bool GetBool(string name) { return values.TryGetValue(name, out bool v) && v; }
+    }
+
+    public class Material
+    {
+        readonly Dictionary<string, Vector2> offsets = new Dictionary<string, Vector2>(), scales = new Dictionary<string, Vector2>();
+
+        public void SetTextureOffset(string name, Vector2 value) { offsets[name] = value; }
+        public void SetTextureScale(string name, Vector2 value) { scales[name] = value; }
+        public Vector2 GetTextureOffset(string name) { return offsets.TryGetValue(name, out Vector2 v) ? v : Vector2.zero; }
+        public Vector2 GetTextureScale(string name) { return scales.TryGetValue(name, out Vector2 v) ? v : new Vector2(1, 1); }
+    }
+
+    public class Renderer : Component
+    {
+        Material own;
+        public Material material { get { return own ?? (own = new Material()); } }
+    }
+
+    public struct Keyframe
+    {
+        public float time, value;
+        public Keyframe(float time, float value) { this.time = time; this.value = value; }
+    }
+
+    /// <summary>Straight lines between its keys, held flat past the ends.</summary>
+    public class AnimationCurve
+    {
+        readonly Keyframe[] keys;
+
+        public AnimationCurve(params Keyframe[] keys) { this.keys = keys.OrderBy(k => k.time).ToArray(); }
+
+        public static AnimationCurve Linear(float timeStart, float valueStart, float timeEnd, float valueEnd)
+        {
+            return new AnimationCurve(new Keyframe(timeStart, valueStart), new Keyframe(timeEnd, valueEnd));
+        }
+
+        public float Evaluate(float time)
+        {
+            if (keys.Length == 0) return 0;
+            if (time <= keys[0].time) return keys[0].value;
+            for (int i = 1; i < keys.Length; i++)
+                if (time <= keys[i].time)
+                    return keys[i - 1].value + (keys[i].value - keys[i - 1].value) * (time - keys[i - 1].time) / (keys[i].time - keys[i - 1].time);
+            return keys[keys.Length - 1].value;
+        }
+    }
+}
+
+namespace UnityEngine.UI
+{
+    public class Graphic : Behaviour
+    {
+        public Color color = Color.white;
+    }
+
+    public class Text : Graphic
+    {
+        public string text = "";
+    }
+
+    public class Image : Graphic
+    {
+        public Sprite sprite;
+        public float fillAmount = 1;
+    }
+}
+
+namespace UnityEngine.EventSystems
+{
+    public class PointerEventData { }
+
+    public interface IPointerDownHandler { void OnPointerDown(PointerEventData eventData); }
+
+    public interface IPointerUpHandler { void OnPointerUp(PointerEventData eventData); }
+}
