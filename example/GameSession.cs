@@ -67,6 +67,8 @@ public class GameSession
                 said.Add("unknown command: " + words[0]);
                 break;
         }
+        // A player sees a newly loaded scene once its first frame has run.
+        while (Host.LoadedAtFrame == Host.FrameCount && !Host.HasQuit) Host.Frame();
         said.InsertRange(0, Host.Events);
         Host.Events.Clear();
         return string.Join("\n", said.Where(s => s != null));

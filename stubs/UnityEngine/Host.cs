@@ -21,6 +21,8 @@ namespace UnityEngine
         public static readonly List<string> Events = new List<string>();
         public static bool HasQuit { get; internal set; }
         public static int FrameCount { get; private set; }
+        /// <summary>The frame at whose end the last scene was loaded.</summary>
+        public static int LoadedAtFrame { get; private set; }
 
         internal static readonly List<GameObject> objects = new List<GameObject>();
         internal static readonly List<Invocation> invokes = new List<Invocation>();
@@ -66,9 +68,10 @@ namespace UnityEngine
         /// <summary>Loads a scene now: the old one goes, the builder runs, then Awake and OnEnable.</summary>
         public static void LoadScene(int index)
         {
-            foreach (GameObject g in objects) Kill(g);
+            foreach (GameObject g in objects.ToList()) Kill(g);
             objects.Clear(); invokes.Clear(); coroutines.Clear(); startedSounds.Clear(); doomed.Clear(); touching.Clear();
             Application.loadedLevel = index;
+            LoadedAtFrame = FrameCount;
             building = true;
             try { Scenes[index](); }
             finally { building = false; }
