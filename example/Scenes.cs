@@ -352,6 +352,7 @@ public static class Scenes
         zombie.AddComponent<ZombieAI>().agentSpeed = 1;
         var status = zombie.AddComponent<Status>();
         status.hp = 100;
+        status.deadbody = new GameObject[0];
         status.type = Status.Navmeshh.Attach;
         zombie.AddComponent<HitBody>().hitClip = new AudioClip("flesh hit");
         zombie.AddComponent<GenerateBlood>().blood = blood;
@@ -376,6 +377,7 @@ public static class Scenes
         soldier.AddComponent<SphereCollider>().radius = 0.6f;
         var status = soldier.AddComponent<Status>();
         status.hp = 100;
+        status.deadbody = new GameObject[0];
         status.type = Status.Navmeshh.Attach;
         soldier.AddComponent<HitBody>().hitClip = new AudioClip("flesh hit");
         var firePoint = Make("firePoint", soldier, new Vector3(0, 1.4f, 0.7f));

@@ -207,6 +207,7 @@ public class LevelHandler : MonoBehaviour
 		int mytotalScore = PlayerPrefs.GetInt("MyTotalScore");
 		mytotalScore = mytotalScore -25;
 		PlayerPrefs.SetInt("MyTotalScore",mytotalScore);
+		GetComponent<ScoreScript>().myScore = mytotalScore;
 		Invoke("ScoreUpdater",1);
 
 		}

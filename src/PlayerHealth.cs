@@ -52,6 +52,7 @@ public class PlayerHealth : MonoBehaviour
 		else
 		{
 		isMediKitGet =false;
+		isGameOver = false;
 		}
 		}
 	}

@@ -1,0 +1,177 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// The rules the game jobs rest on, each driven through the example as a player reaches them.
+public class RuleTests
+{
+    GameSession s;
+
+    static LevelHandler Handler => GameObject.Find("LevelHandler").GetComponent<LevelHandler>();
+    static GameObject[] Enemies => GameObject.FindGameObjectsWithTag("Enemy");
+
+    // Level N from the menu (story mode, N-1 right arrows); prefs saved before it, as by earlier play.
+    void Play(int level, int seed = 0, int cleared = -1, int score = 0, string kitAlertSeen = "True")
+    {
+        s = new GameSession(seed: seed);
+        PlayerPrefs.SetInt("NoOfLevelsCleared", cleared < 0 ? level - 1 : cleared);
+        PlayerPrefs.SetInt("MyTotalScore", score);
+        PlayerPrefs.SetString("MediKitAlertDialog", kitAlertSeen);
+        s.Run("click Canvas FirstStoryModeButton");
+        s.Run("click Canvas StoryModeButton");
+        for (int i = 1; i < level; i++) s.Run("click Canvas RightArrowButton");
+        s.Run("click Canvas MissionStartMethod");
+        if (level == 1) s.Run("click LevelHandler GunPicker");
+    }
+
+    // The thumb on the nearest enemy or kit and the fire button, until done.
+    void Shoot(Func<bool> done)
+    {
+        for (int i = 0; i < 80 && !done(); i++)
+        {
+            s.Run("aim");
+            s.Run("click btnFire OnClick");
+            s.Run("wait 0.3");
+        }
+    }
+
+    [Theory]
+    [InlineData(26, 1, true)]
+    [InlineData(26, 6, true)] // dying later in the mission: the revive must cost 25 as well
+    [InlineData(25, 1, false)]
+    public void G7_HealthAtZeroOffersReviveOnlyAboveTwentyFivePoints(int saved, float playFor, bool revive)
+    {
+        Play(4, score: saved);
+        s.Run("wait " + playFor);
+        var health = GameObject.Find("Player").GetComponent<PlayerHealth>();
+        health.DecreasePlayerHealth(1f);
+        s.Run("wait 5");
+        Assert.Equal(revive, Handler.RevivePanel.activeSelf);
+        Assert.Equal(!revive, Handler.FailedPanel.activeSelf);
+        Assert.Equal(revive ? 0f : 1f, Time.timeScale);
+        if (!revive) return;
+        s.Run("click LevelHandler ReviveGameNow");
+        Assert.Equal(saved - 25, PlayerPrefs.GetInt("MyTotalScore"));
+        s.Run("wait 1.5");
+        Assert.False(Handler.RevivePanel.activeSelf);
+        Assert.Equal(1f, Time.timeScale);
+        Assert.Equal(saved - 25, Handler.GetComponent<ScoreScript>().myScore);
+        Assert.Equal(saved - 25, PlayerPrefs.GetInt("MyTotalScore"));
+        // Once health has refilled, the purse holds 1: health at 0 again fails the mission.
+        s.Run("wait 3");
+        health.DecreasePlayerHealth(2f);
+        s.Run("wait 5");
+        Assert.True(Handler.FailedPanel.activeSelf, "no failed panel after dying again");
+    }
+
+    [Theory]
+    [InlineData(3, 4)] // clearing level 4 raises the count to 4
+    [InlineData(7, 7)] // replaying level 4 keeps 7
+    public void G6_ClearingALevelRaisesButNeverLowersTheClearedCount(int before, int after)
+    {
+        Play(4, cleared: before);
+        Shoot(() => Enemies.Length == 0);
+        s.Run("wait 5");
+        Assert.True(Handler.MissionCompletePanel.activeSelf);
+        Assert.Equal(after, PlayerPrefs.GetInt("NoOfLevelsCleared"));
+    }
+
+    // 5 s left alone, then every enemy killed each second; every frame the living are counted.
+    [Theory]
+    [InlineData(3, 2, 6)]  // Level3: 1 + 5, one more a second while fewer than 2 live
+    [InlineData(10, 4, 13)] // lvl10: 3 + 10 while fewer than 4 live, each at the farthest spawn point
+    [InlineData(8, 4, 8)]  // Level8: 2, 2 more at 3 s, then one refill of 4 once fewer than 2 live
+    public void G2_LevelScriptsKeepTheirSpawnCaps(int level, int mostAlive, int total)
+    {
+        Play(level);
+        Vector3 eye = Camera.main.transform.position;
+        Vector3 farthest = Handler.GetComponent<lvl10>().allPositions.Select(p => p.transform.position)
+            .OrderBy(p => Vector3.Distance(p, eye)).Last();
+        var seen = new HashSet<GameObject>();
+        int most = 0;
+        for (int f = 0; f < 30 * 18; f++)
+        {
+            GameObject[] alive = Enemies;
+            most = Math.Max(most, alive.Length);
+            foreach (GameObject e in alive)
+                if (seen.Add(e) && level == 10 && f > 0)
+                    Assert.True(Vector3.Distance(e.transform.position, farthest) < 0.2f, e.name + " spawned at " + e.transform.position);
+            if (f >= 150 && f % 30 == 0)
+                foreach (GameObject e in alive)
+                {
+                    var mecanim = e.GetComponent<Status>();
+                    if (mecanim != null) mecanim.ApplyDamage(999, Vector3.zero, 0);
+                    else e.GetComponent<status_withOutMecanim>().ApplyDamage(999, Vector3.zero, 0);
+                }
+            s.Run("wait 0.034");
+        }
+        Assert.Equal(mostAlive, most);
+        Assert.Equal(total, seen.Count);
+    }
+
+    [Theory]
+    [InlineData("zombie(Clone)", null, 0)]
+    [InlineData("mecanim zombie(Clone)", null, 0)]
+    [InlineData("zombie(Clone)", "Head", 10)]
+    [InlineData("mecanim zombie(Clone)", "Head", 10)]
+    public void G4_AShotTakesTheGunsDamageAndOnlyAHeadShotKillScores(string enemy, string part, int bonus)
+    {
+        Play(1);
+        GameObject target = Enemies.First(e => e.name == enemy);
+        target.transform.position = new Vector3(4, 0, 8);
+        var mecanim = target.GetComponent<Status>();
+        Func<int> hp = () => mecanim != null ? mecanim.hp : target.GetComponent<status_withOutMecanim>().hp;
+        int before = hp(), score = Handler.GetComponent<ScoreScript>().myScore;
+        int damage = Handler.myAllWeapons[0].GetComponent<AS_Bullet>().Damage;
+
+        s.Run(part == null ? "aim" : "aim " + part);
+        Assert.Equal(before - damage, hp());
+        s.Run("wait 1");
+        Assert.NotEqual("Enemy", target.tag);
+        Assert.Equal(score + bonus, Handler.GetComponent<ScoreScript>().myScore);
+        Assert.Equal(bonus > 0, Handler.HeadShotText.gameObject.activeSelf);
+        if (bonus > 0) Assert.Equal("+10 Headshot", Handler.HeadShotText.text);
+    }
+
+    [Fact]
+    public void G4_ShotSlanderKillsEnemiesWithinFifteenUnitsAndShakesTheCamera()
+    {
+        Play(5);
+        Vector3 slander = GameObject.Find("Slander(Clone)").transform.position;
+        GameObject[] near = Enemies;
+        Vector3[] offsets = { new Vector3(0, 0, 8), new Vector3(-14, 0, 0), new Vector3(-12, 0, 12) }; // 8, 14, 17 units
+        for (int i = 0; i < 3; i++) near[i].transform.position = slander + offsets[i];
+
+        Assert.Contains("aimed at Slander(Clone)", s.Run("aim"));
+        Assert.Null(GameObject.Find("Slander(Clone)"));
+        Assert.Equal(new[] { false, false, true }, near.Select(e => e.tag == "Enemy"));
+        Assert.True(GameObject.Find("FPSCamera").GetComponent<CameraShakee>().enabled);
+    }
+
+    [Fact]
+    public void G9_MedikitAlertShowsOnlyForTheFirstDrop()
+    {
+        Play(6, seed: 4, kitAlertSeen: "False"); // seed 4: two kills drop a med_kit while enemies remain
+        var kits = new HashSet<GameObject>();
+        Func<bool> newKit = () => Host.SceneObjects.Where(g => g.name == "med_kit(Clone)").ToList().Count(kits.Add) > 0;
+
+        Shoot(newKit);
+        s.Run("wait 1");
+        Assert.NotEmpty(Enemies);
+        Assert.True(Handler.AlertDialogPanel.activeSelf);
+        Assert.Equal(0f, Time.timeScale);
+        Assert.Equal("True", PlayerPrefs.GetString("MediKitAlertDialog"));
+        s.Run("click LevelHandler OkButtonMethod");
+        Assert.False(Handler.AlertDialogPanel.activeSelf);
+        Assert.Equal(1f, Time.timeScale);
+
+        Shoot(newKit);
+        s.Run("wait 1.5");
+        Assert.Equal(2, kits.Count);
+        Assert.NotEmpty(Enemies);
+        Assert.False(Handler.AlertDialogPanel.activeSelf);
+        Assert.Equal(1f, Time.timeScale);
+    }
+}
