@@ -199,6 +199,7 @@ public class LevelHandler : MonoBehaviour
 		RevivePanel.SetActive(false);
 		player.GetComponent<PlayerHealth>().isMediKitGet =true;
 		player.GetComponent<PlayerHealth>().healthBar.fillAmount =1;
+		player.GetComponent<PlayerHealth>().healthValue =1;
 		GetComponent<ScoreScript>().isMissionFailed = false;
 		fpsMain.GetComponent<ColliderDetection>().enabled = true;
 		player.GetComponent<FPSInputController>().enabled= true;

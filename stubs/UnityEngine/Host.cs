@@ -28,6 +28,7 @@ namespace UnityEngine
         internal static readonly List<Invocation> invokes = new List<Invocation>();
         internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
         internal static readonly List<AudioSource> startedSounds = new List<AudioSource>();
+        internal static readonly List<(AudioSource source, AudioClip clip)> oneShots = new List<(AudioSource, AudioClip)>();
         static readonly List<(Object target, float at)> doomed = new List<(Object, float)>();
         static readonly HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
         static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
@@ -48,7 +49,7 @@ namespace UnityEngine
         public static void Reset()
         {
             foreach (GameObject g in objects) g.destroyed = true;
-            objects.Clear(); invokes.Clear(); coroutines.Clear(); startedSounds.Clear(); doomed.Clear(); touching.Clear();
+            objects.Clear(); invokes.Clear(); coroutines.Clear(); startedSounds.Clear(); oneShots.Clear(); doomed.Clear(); touching.Clear();
             Scenes.Clear(); ResourceFiles.Clear(); Events.Clear();
             HasQuit = false; FrameCount = 0; pendingScene = -1; pressedKey = keyDown = KeyCode.None;
             Time.time = 0; Time.timeScale = 1; Time.deltaTime = Step;
@@ -69,7 +70,7 @@ namespace UnityEngine
         public static void LoadScene(int index)
         {
             foreach (GameObject g in objects.ToList()) Kill(g);
-            objects.Clear(); invokes.Clear(); coroutines.Clear(); startedSounds.Clear(); doomed.Clear(); touching.Clear();
+            objects.Clear(); invokes.Clear(); coroutines.Clear(); startedSounds.Clear(); oneShots.Clear(); doomed.Clear(); touching.Clear();
             Application.loadedLevel = index;
             LoadedAtFrame = FrameCount;
             building = true;
@@ -105,6 +106,10 @@ namespace UnityEngine
             coroutines.RemoveAll(c => c.done);
             Physics.Simulate(Time.deltaTime);
             Touches();
+            // The listener's volume applies when the frame's sound is mixed, at its end.
+            foreach (var shot in oneShots)
+                if (shot.source == null ? AudioListener.volume > 0 : shot.source.heard) Events.Add("sound: " + shot.clip.name);
+            oneShots.Clear();
             foreach (AudioSource source in startedSounds.ToList())
                 if (source.startFrame < FrameCount) { startedSounds.Remove(source); if (source.heard) Events.Add("sound: " + source.clip.name); }
             foreach (var d in doomed.Where(d => d.at <= Time.time).ToList()) { doomed.Remove(d); DestroyNow(d.target); }

@@ -45,12 +45,12 @@ namespace UnityEngine
 
         public void PlayOneShot(AudioClip oneShot)
         {
-            if (oneShot != null && heard) Host.Events.Add("sound: " + oneShot.name);
+            if (oneShot != null) Host.oneShots.Add((this, oneShot));
         }
 
         public static void PlayClipAtPoint(AudioClip oneShot, Vector3 position)
         {
-            if (oneShot != null && AudioListener.volume > 0) Host.Events.Add("sound: " + oneShot.name);
+            if (oneShot != null) Host.oneShots.Add((null, oneShot));
         }
     }
 
@@ -154,7 +154,8 @@ namespace UnityEngine.UI
     public class Image : Graphic
     {
         public Sprite sprite;
-        public float fillAmount = 1;
+        float fill = 1;
+        public float fillAmount { get { return fill; } set { fill = Math.Clamp(value, 0f, 1f); } }
     }
 }
 
