@@ -107,7 +107,7 @@ public class GameTests
     }
 
     [Fact]
-    public void G4_BodyShotsWearHpDownAHeadShotScoresTenAMedKitHealsAndACylinderExplodes()
+    public void G4_BodyShotsWearHpDownAHeadShotScoresTenAndAMedKitHeals()
     {
         Level(7, seed: 1);
         GameObject mecanim = Find("mecanim zombie(Clone)"), zombie = Find("zombie(Clone)");
@@ -145,20 +145,6 @@ public class GameTests
         Assert.True(zombie == null);
         Run("wait 1");
         Assert.True(health.fillAmount >= 1);
-
-        Level(17);
-        Assert.Equal(3, Enemies());
-        string boom = Run("aim MediKit");
-        Assert.Contains("sound: slander explosion", boom);
-        Assert.Equal(2, Count(boom, "sound: enemy death"));
-        Assert.Equal(1, Enemies());
-        var shake = Find("FPSCamera").GetComponent<CameraShakee>();
-        Vector3 eye = shake.transform.position;
-        Assert.True(shake.enabled);
-        Run("wait 0.5");
-        Assert.NotEqual(eye, shake.transform.position);
-        Run("wait 0.6");
-        Assert.False(shake.enabled);
     }
 
     [Fact]
@@ -229,11 +215,11 @@ public class GameTests
             Level(6, savedScore: score);
             Run("joy 1 0", "wait 2", "joy 0 -1", "wait 3", "joy 0 0", "wait 9");
         };
-        die(20);
+        die(25);
         Assert.True(On("FailedPanel"));
         Assert.False(On("RevivePanel") || On("HudPanel"));
 
-        die(30);
+        die(26);
         Assert.True(On("RevivePanel"));
         Assert.False(On("FailedPanel") || On("HudPanel"));
         Assert.Equal(0, Time.timeScale);
@@ -242,7 +228,7 @@ public class GameTests
         Assert.False(On("RevivePanel"));
         Assert.Equal(1, Time.timeScale);
 
-        die(30);
+        die(26);
         Assert.Contains("ad shown: video", Run("click LevelHandler ReviveGameNow"));
         Assert.False(On("RevivePanel"));
         Assert.True(On("HudPanel"));
@@ -250,8 +236,8 @@ public class GameTests
         Assert.True(Find("Player").GetComponent<FPSInputController>().enabled);
         Assert.True(Find("healthBar").GetComponent<Image>().fillAmount > 0.5f, "health not refilled");
         Run("wait 1.5");
-        Assert.Equal("5", Label("scoreText"));
-        Assert.Equal(5, PlayerPrefs.GetInt("MyTotalScore"));
+        Assert.Equal("1", Label("scoreText"));
+        Assert.Equal(1, PlayerPrefs.GetInt("MyTotalScore"));
     }
 
     [Fact]

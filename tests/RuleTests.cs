@@ -37,28 +37,23 @@ public class RuleTests
         }
     }
 
-    [Theory]
-    [InlineData(26, 1, true)]
-    [InlineData(26, 6, true)] // dying later in the mission: the revive must cost 25 as well
-    [InlineData(25, 1, false)]
-    public void G7_HealthAtZeroOffersReviveOnlyAboveTwentyFivePoints(int saved, float playFor, bool revive)
+    // Dying 6 s in, the revive falls in the frame of a score save: its cost must hold all the same.
+    [Fact]
+    public void G7_ReviveCostsTwentyFiveForGoodAndTheNextDeathFails()
     {
-        Play(4, score: saved);
-        s.Run("wait " + playFor);
+        Play(4, score: 26);
+        s.Run("wait 6");
         var health = GameObject.Find("Player").GetComponent<PlayerHealth>();
         health.DecreasePlayerHealth(1f);
         s.Run("wait 5");
-        Assert.Equal(revive, Handler.RevivePanel.activeSelf);
-        Assert.Equal(!revive, Handler.FailedPanel.activeSelf);
-        Assert.Equal(revive ? 0f : 1f, Time.timeScale);
-        if (!revive) return;
+        Assert.True(Handler.RevivePanel.activeSelf);
         s.Run("click LevelHandler ReviveGameNow");
-        Assert.Equal(saved - 25, PlayerPrefs.GetInt("MyTotalScore"));
+        Assert.Equal(1, PlayerPrefs.GetInt("MyTotalScore"));
         s.Run("wait 1.5");
         Assert.False(Handler.RevivePanel.activeSelf);
         Assert.Equal(1f, Time.timeScale);
-        Assert.Equal(saved - 25, Handler.GetComponent<ScoreScript>().myScore);
-        Assert.Equal(saved - 25, PlayerPrefs.GetInt("MyTotalScore"));
+        Assert.Equal(1, Handler.GetComponent<ScoreScript>().myScore);
+        Assert.Equal(1, PlayerPrefs.GetInt("MyTotalScore"));
         // Once health has refilled, the purse holds 1: health at 0 again fails the mission.
         s.Run("wait 3");
         health.DecreasePlayerHealth(2f);
@@ -112,10 +107,8 @@ public class RuleTests
     }
 
     [Theory]
-    [InlineData("zombie(Clone)", null, 0)]
+    [InlineData("zombie(Clone)", "Head", 10)] // GameTests.G4 takes the other two: mecanim head, legacy body
     [InlineData("mecanim zombie(Clone)", null, 0)]
-    [InlineData("zombie(Clone)", "Head", 10)]
-    [InlineData("mecanim zombie(Clone)", "Head", 10)]
     public void G4_AShotTakesTheGunsDamageAndOnlyAHeadShotKillScores(string enemy, string part, int bonus)
     {
         Play(1);
@@ -147,7 +140,13 @@ public class RuleTests
         Assert.Contains("aimed at Slander(Clone)", s.Run("aim"));
         Assert.Null(GameObject.Find("Slander(Clone)"));
         Assert.Equal(new[] { false, false, true }, near.Select(e => e.tag == "Enemy"));
-        Assert.True(GameObject.Find("FPSCamera").GetComponent<CameraShakee>().enabled);
+        var shake = GameObject.Find("FPSCamera").GetComponent<CameraShakee>();
+        Vector3 eye = shake.transform.position;
+        Assert.True(shake.enabled);
+        s.Run("wait 0.5");
+        Assert.NotEqual(eye, shake.transform.position);
+        s.Run("wait 0.6");
+        Assert.False(shake.enabled);
     }
 
     [Fact]
