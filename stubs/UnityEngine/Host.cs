@@ -48,8 +48,7 @@ namespace UnityEngine
         /// <summary>Forgets every scene, prefab, setting and event, as a new run of the program.</summary>
         public static void Reset()
         {
-            foreach (GameObject g in objects) g.destroyed = true;
-            objects.Clear(); invokes.Clear(); coroutines.Clear(); startedSounds.Clear(); oneShots.Clear(); doomed.Clear(); touching.Clear();
+            Unload();
             Scenes.Clear(); ResourceFiles.Clear(); Events.Clear();
             HasQuit = false; FrameCount = 0; pendingScene = -1; pressedKey = keyDown = KeyCode.None;
             Time.time = 0; Time.timeScale = 1; Time.deltaTime = Step;
@@ -69,8 +68,7 @@ namespace UnityEngine
         /// <summary>Loads a scene now: the old one goes, the builder runs, then Awake and OnEnable.</summary>
         public static void LoadScene(int index)
         {
-            foreach (GameObject g in objects.ToList()) Kill(g);
-            objects.Clear(); invokes.Clear(); coroutines.Clear(); startedSounds.Clear(); oneShots.Clear(); doomed.Clear(); touching.Clear();
+            Unload();
             Application.loadedLevel = index;
             LoadedAtFrame = FrameCount;
             building = true;
@@ -78,6 +76,12 @@ namespace UnityEngine
             finally { building = false; }
             Events.Add("scene " + index + " loaded");
             Activate(objects.Where(g => g.activeInHierarchy).ToList());
+        }
+
+        static void Unload()
+        {
+            foreach (GameObject g in objects.ToList()) Kill(g);
+            invokes.Clear(); coroutines.Clear(); startedSounds.Clear(); oneShots.Clear(); doomed.Clear(); touching.Clear();
         }
 
         public static void PressKey(KeyCode key) { pressedKey = key; }
@@ -94,7 +98,7 @@ namespace UnityEngine
             keyDown = pressedKey;
             pressedKey = KeyCode.None;
             Time.deltaTime = Step * Time.timeScale;
-            List<MonoBehaviour> behaviours = Behaviours(objects).ToList();
+            List<MonoBehaviour> behaviours = Behaviours(objects);
             foreach (MonoBehaviour mb in behaviours)
                 if (Running(mb) && !mb.started) { mb.started = true; Send(mb, "Start"); }
             foreach (MonoBehaviour mb in behaviours)
@@ -149,7 +153,7 @@ namespace UnityEngine
 
         static bool Running(MonoBehaviour mb) { return !mb.destroyed && mb.enabled && mb.awoken && mb.gameObject.activeInHierarchy; }
 
-        internal static IEnumerable<MonoBehaviour> Behaviours(IEnumerable<GameObject> gos)
+        internal static List<MonoBehaviour> Behaviours(IEnumerable<GameObject> gos)
         {
             return gos.Where(g => !g.destroyed).SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
         }
@@ -165,9 +169,8 @@ namespace UnityEngine
         internal static void Activate(IEnumerable<GameObject> gos)
         {
             List<GameObject> list = gos.Where(g => Live(g) && g.activeInHierarchy).ToList();
-            List<MonoBehaviour> woken = new List<MonoBehaviour>();
             foreach (MonoBehaviour mb in Behaviours(list))
-                if (!mb.awoken) { mb.awoken = true; woken.Add(mb); Send(mb, "Awake"); }
+                if (!mb.awoken) { mb.awoken = true; Send(mb, "Awake"); }
             foreach (MonoBehaviour mb in Behaviours(list))
                 if (mb.enabled && mb.gameObject.activeInHierarchy) Send(mb, "OnEnable");
             foreach (AudioSource source in list.SelectMany(g => g.components.OfType<AudioSource>()))
@@ -271,8 +274,7 @@ namespace UnityEngine
             if (from is Behaviour b) ((Behaviour)to).enabled = b.enabled;
             for (Type t = from.GetType(); t != typeof(Component) && t != typeof(Behaviour) && t != typeof(MonoBehaviour); t = t.BaseType)
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                    if (f.IsPublic || f.IsDefined(typeof(SerializeField)))
-                        f.SetValue(to, Remap(f.GetValue(from), map));
+                    if (f.IsPublic) f.SetValue(to, Remap(f.GetValue(from), map));
         }
 
         static object Remap(object value, Dictionary<Object, Object> map)

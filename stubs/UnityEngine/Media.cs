@@ -109,32 +109,20 @@ namespace UnityEngine
         public Material material { get { return own ?? (own = new Material()); } }
     }
 
-    public struct Keyframe
-    {
-        public float time, value;
-        public Keyframe(float time, float value) { this.time = time; this.value = value; }
-    }
-
-    /// <summary>Straight lines between its keys, held flat past the ends.</summary>
+    /// <summary>A straight line between two keys, held flat past the ends.</summary>
     public class AnimationCurve
     {
-        readonly Keyframe[] keys;
-
-        public AnimationCurve(params Keyframe[] keys) { this.keys = keys.OrderBy(k => k.time).ToArray(); }
+        float startTime, startValue, endTime, endValue;
 
         public static AnimationCurve Linear(float timeStart, float valueStart, float timeEnd, float valueEnd)
         {
-            return new AnimationCurve(new Keyframe(timeStart, valueStart), new Keyframe(timeEnd, valueEnd));
+            return new AnimationCurve { startTime = timeStart, startValue = valueStart, endTime = timeEnd, endValue = valueEnd };
         }
 
         public float Evaluate(float time)
         {
-            if (keys.Length == 0) return 0;
-            if (time <= keys[0].time) return keys[0].value;
-            for (int i = 1; i < keys.Length; i++)
-                if (time <= keys[i].time)
-                    return keys[i - 1].value + (keys[i].value - keys[i - 1].value) * (time - keys[i - 1].time) / (keys[i].time - keys[i - 1].time);
-            return keys[keys.Length - 1].value;
+            float t = Math.Clamp((time - startTime) / (endTime - startTime), 0f, 1f);
+            return startValue + (endValue - startValue) * t;
         }
     }
 }

@@ -29,11 +29,10 @@ namespace UnityEngine
 
     public class Rigidbody : Component
     {
-        public float mass = 1;
         internal Vector3 velocity;
 
-        /// <summary>A force over one physics step of 0.02 s, as Unity's default force mode.</summary>
-        public void AddForce(Vector3 force) { velocity += force * (0.02f / mass); }
+        /// <summary>A force over one physics step of 0.02 s on a mass of 1, as Unity's default force mode.</summary>
+        public void AddForce(Vector3 force) { velocity += force * 0.02f; }
     }
 
     public struct RaycastHit
