@@ -31,11 +31,11 @@ namespace UnityEngine
 
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
         {
-            GameObject clone = Host.Clone(original as GameObject ?? (original as Component).gameObject);
+            GameObject clone = Host.Clone(original as GameObject);
             clone.transform.position = position;
             clone.transform.rotation = rotation;
             Host.Activate(Host.Hierarchy(clone));
-            return original is GameObject ? clone as T : clone.GetComponent(original.GetType().Name) as T;
+            return clone as T;
         }
     }
 
@@ -59,11 +59,11 @@ namespace UnityEngine
             Host.Register(this);
         }
 
+        /// <summary>For scene builders and prefabs: the scripts add no component while playing.</summary>
         public T AddComponent<T>() where T : Component, new()
         {
             var component = new T { owner = this };
             components.Add(component);
-            if (Host.Live(this) && activeInHierarchy) Host.Activate(new[] { this });
             return component;
         }
 
@@ -79,12 +79,7 @@ namespace UnityEngine
 
         public Component GetComponent(string type)
         {
-            return components.FirstOrDefault(c => !c.destroyed && HasTypeName(c.GetType(), type));
-        }
-
-        static bool HasTypeName(Type t, string type)
-        {
-            return t != null && (t.Name == type || HasTypeName(t.BaseType, type));
+            return components.FirstOrDefault(c => !c.destroyed && c.GetType().Name == type);
         }
 
         public T GetComponentInChildren<T>() where T : class
@@ -154,7 +149,6 @@ namespace UnityEngine
                 isEnabled = value;
                 if (this is MonoBehaviour mb && mb.awoken && Host.Live(owner) && owner.activeInHierarchy)
                     Host.Send(mb, value ? "OnEnable" : "OnDisable");
-                if (value && this is AudioSource source && source.playOnAwake && Host.Live(owner) && owner.activeInHierarchy) source.Play();
             }
         }
     }
