@@ -99,11 +99,11 @@ namespace UnityEngine
         {
             if (active == value) return;
             bool wasActive = activeInHierarchy;
-            List<GameObject> affected = Host.Hierarchy(this).Where(g => g == this || g.activeInHierarchy).ToList();
+            List<GameObject> activeBefore = Host.Hierarchy(this).Where(g => g.activeInHierarchy).ToList();
             active = value;
             if (!Host.Live(this) || wasActive == activeInHierarchy) return;
-            if (value) Host.Activate(affected.Where(g => g.activeInHierarchy));
-            else Host.Deactivate(affected);
+            if (value) Host.Activate(Host.Hierarchy(this));
+            else Host.Deactivate(activeBefore);
         }
 
         public static GameObject Find(string name)
