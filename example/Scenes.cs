@@ -566,7 +566,7 @@ public static class Scenes
         }
 
         var zombies = new[] { zombie, zombie };
-        var mixed = new[] { zombie, mecanim, zombie };
+        var mixed = new[] { zombie, zombie, mecanim };
 
         var l1 = Off(lh.AddComponent<lvl1>());
         l1.allPositions = Spots(1, 4);
@@ -632,7 +632,7 @@ public static class Scenes
         l9.myPlayer = player;
         l9.newLocation = NewLocation(9);
         l9.allPositions = Spots(9, 7);
-        l9.myEnemy = zombies;
+        l9.myEnemy = mixed;
         l9.arrow9 = Hidden(Make("arrow9", null, StartOf(9) + new Vector3(6, 3, 4)));
         l9.messageBox = messageBox;
         l9.texttt = objective;

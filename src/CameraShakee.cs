@@ -6,6 +6,7 @@ public class CameraShakee : MonoBehaviour
     private float t;
     private bool isParticalExecute;
     private int rand;
+    private Vector3 restPosition;
     // Start is called before the first frame update
     void Start()
     {
@@ -17,6 +18,7 @@ public class CameraShakee : MonoBehaviour
         rand=UnityEngine.Random.Range(2,6);
         isInjured=true;
         t=1f;
+        restPosition=transform.localPosition;
     }
 
     void Update()
@@ -29,12 +31,13 @@ public class CameraShakee : MonoBehaviour
             float x = UnityEngine.Random.Range(0.7f, -0.5f);
             float y = UnityEngine.Random.Range(0.4f, -0.5f);
             float z = UnityEngine.Random.Range(0.5f, -0.5f);
-            transform.position += new Vector3(x, y, z);
+            transform.localPosition = restPosition + new Vector3(x, y, z);
         }
       
        
         if (t <= 0)
         {
+            transform.localPosition = restPosition;
             GetComponent<CameraShakee>().enabled =false;
         }
 

@@ -20,13 +20,13 @@ public GameObject[] myEnemy;
 		arrow9.SetActive(true);
 			myPlayer.transform.position = newLocation.transform.position;
 			myPlayer.transform.rotation = newLocation.transform.localRotation;
-			Instantiate(myEnemy[UnityEngine.Random.Range(0,this.myEnemy.Length-1)],allPositions[0].transform.position,Quaternion.identity);
-			Instantiate(myEnemy[UnityEngine.Random.Range(0,this.myEnemy.Length-1)],allPositions[1].transform.position,Quaternion.identity);
-			Instantiate(myEnemy[UnityEngine.Random.Range(0,this.myEnemy.Length-1)],allPositions[2].transform.position,Quaternion.identity);
-			Instantiate(myEnemy[UnityEngine.Random.Range(0,this.myEnemy.Length-1)],allPositions[3].transform.position,Quaternion.identity);
-			Instantiate(myEnemy[UnityEngine.Random.Range(0,this.myEnemy.Length-1)],allPositions[4].transform.position,Quaternion.identity);
-		Instantiate(myEnemy[UnityEngine.Random.Range(0,this.myEnemy.Length-1)],allPositions[5].transform.position,Quaternion.identity);
-		Instantiate(myEnemy[UnityEngine.Random.Range(0,this.myEnemy.Length-1)],allPositions[6].transform.position,Quaternion.identity);
+			Instantiate(myEnemy[UnityEngine.Random.Range(0,this.myEnemy.Length)],allPositions[0].transform.position,Quaternion.identity);
+			Instantiate(myEnemy[UnityEngine.Random.Range(0,this.myEnemy.Length)],allPositions[1].transform.position,Quaternion.identity);
+			Instantiate(myEnemy[UnityEngine.Random.Range(0,this.myEnemy.Length)],allPositions[2].transform.position,Quaternion.identity);
+			Instantiate(myEnemy[UnityEngine.Random.Range(0,this.myEnemy.Length)],allPositions[3].transform.position,Quaternion.identity);
+			Instantiate(myEnemy[UnityEngine.Random.Range(0,this.myEnemy.Length)],allPositions[4].transform.position,Quaternion.identity);
+		Instantiate(myEnemy[UnityEngine.Random.Range(0,this.myEnemy.Length)],allPositions[5].transform.position,Quaternion.identity);
+		Instantiate(myEnemy[UnityEngine.Random.Range(0,this.myEnemy.Length)],allPositions[6].transform.position,Quaternion.identity);
 		    InvokeRepeating("Repeaterr", 1,3);
 		}
 	private void Update (){}
@@ -37,9 +37,9 @@ public GameObject[] myEnemy;
 	{
 
 		
-		Instantiate(myEnemy[UnityEngine.Random.Range(0,this.myEnemy.Length-1)],allPositions[0].transform.position,Quaternion.identity);
-		Instantiate(myEnemy[UnityEngine.Random.Range(0,this.myEnemy.Length-1)],allPositions[1].transform.position,Quaternion.identity);			
-		Instantiate(myEnemy[UnityEngine.Random.Range(0,this.myEnemy.Length-1)],allPositions[3].transform.position,Quaternion.identity);
+		Instantiate(myEnemy[UnityEngine.Random.Range(0,this.myEnemy.Length)],allPositions[0].transform.position,Quaternion.identity);
+		Instantiate(myEnemy[UnityEngine.Random.Range(0,this.myEnemy.Length)],allPositions[1].transform.position,Quaternion.identity);			
+		Instantiate(myEnemy[UnityEngine.Random.Range(0,this.myEnemy.Length)],allPositions[3].transform.position,Quaternion.identity);
 	if(isMessageDisplayed==false)
 	    {
 		isMessageDisplayed =true;

@@ -27,8 +27,8 @@ public class Level13 : MonoBehaviour
         myPlayer.transform.rotation = newLocation.transform.localRotation;
 
 
-        Instantiate(myEnemy[Random.Range(0, myEnemy.Length - 1)], allPositions[0].transform.position, Quaternion.identity);
-        Instantiate(myEnemy[Random.Range(0, myEnemy.Length - 1)], allPositions[0].transform.position, Quaternion.identity);
+        Instantiate(myEnemy[Random.Range(0, myEnemy.Length)], allPositions[0].transform.position, Quaternion.identity);
+        Instantiate(myEnemy[Random.Range(0, myEnemy.Length)], allPositions[0].transform.position, Quaternion.identity);
         InvokeRepeating("EnemyGenrator", 2, 1);
 
 
@@ -53,7 +53,7 @@ public class Level13 : MonoBehaviour
             }
 
 
-            Instantiate(myEnemy[Random.Range(0, myEnemy.Length - 1)], allPositions[Random.Range(0, allPositions.Length - 1)].transform.position, Quaternion.identity);
+            Instantiate(myEnemy[Random.Range(0, myEnemy.Length)], allPositions[Random.Range(0, allPositions.Length)].transform.position, Quaternion.identity);
         }
     }
 

@@ -25,8 +25,8 @@ public class Level14 : MonoBehaviour
         myPlayer.transform.rotation = newLocation.transform.localRotation;
 
 
-        Instantiate(myEnemy[Random.Range(0, myEnemy.Length - 1)], allPositions[0].transform.position, Quaternion.identity);
-        Instantiate(myEnemy[Random.Range(0, myEnemy.Length - 1)], allPositions[1].transform.position, Quaternion.identity);
+        Instantiate(myEnemy[Random.Range(0, myEnemy.Length)], allPositions[0].transform.position, Quaternion.identity);
+        Instantiate(myEnemy[Random.Range(0, myEnemy.Length)], allPositions[1].transform.position, Quaternion.identity);
         Invoke("EEE", 5);
 
         InvokeRepeating("EnemyGenrator", 5, 2);
@@ -47,15 +47,15 @@ public class Level14 : MonoBehaviour
             totalEnemiesGenerated++;
 
 
-            Instantiate(myEnemy[Random.Range(0, myEnemy.Length - 1)], allPositions[Random.Range(3, allPositions.Length - 1)].transform.position, Quaternion.identity);
+            Instantiate(myEnemy[Random.Range(0, myEnemy.Length)], allPositions[Random.Range(3, allPositions.Length)].transform.position, Quaternion.identity);
         }
     }
 
     void EEE()
     {
         Instantiate(slander, slanderPos.transform.position, Quaternion.identity);
-        Instantiate(myEnemy[Random.Range(0, myEnemy.Length - 1)], allPositions[2].transform.position, Quaternion.identity);
-        Instantiate(myEnemy[Random.Range(0, myEnemy.Length - 1)], allPositions[3].transform.position, Quaternion.identity);
+        Instantiate(myEnemy[Random.Range(0, myEnemy.Length)], allPositions[2].transform.position, Quaternion.identity);
+        Instantiate(myEnemy[Random.Range(0, myEnemy.Length)], allPositions[3].transform.position, Quaternion.identity);
        
     }
 }

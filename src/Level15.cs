@@ -43,7 +43,7 @@ public class Level15 : MonoBehaviour
                 Instantiate(slander, slanderPos.transform.position, Quaternion.identity);
             }
 
-            Instantiate(myEnemy[Random.Range(0, myEnemy.Length - 1)], allPositions[Random.Range(0, allPositions.Length - 1)].transform.position, Quaternion.identity);
+            Instantiate(myEnemy[Random.Range(0, myEnemy.Length)], allPositions[Random.Range(0, allPositions.Length)].transform.position, Quaternion.identity);
         }
     }
     // Update is called once per frame
@@ -60,7 +60,7 @@ public class Level15 : MonoBehaviour
             {
                 gameTimer = 2;
             }
-            Instantiate(myEnemy[Random.Range(0, myEnemy.Length - 1)], allPositions[Random.Range(0, allPositions.Length - 1)].transform.position, Quaternion.identity);
+            Instantiate(myEnemy[Random.Range(0, myEnemy.Length)], allPositions[Random.Range(0, allPositions.Length)].transform.position, Quaternion.identity);
         }
         else if(totalEnemiesGenerated>=30)
         {

@@ -29,9 +29,9 @@ public class Level16 : MonoBehaviour
 
         InvokeRepeating("EnemyGenrator", 0.1f, 0.1f);
 
-        Instantiate(myEnemy[Random.Range(0, myEnemy.Length - 1)], allPositions[0].transform.position, Quaternion.identity);
-        Instantiate(myEnemy[Random.Range(0, myEnemy.Length - 1)], allPositions[1].transform.position, Quaternion.identity);
-        Instantiate(myEnemy[Random.Range(0, myEnemy.Length - 1)], allPositions[2].transform.position, Quaternion.identity);
+        Instantiate(myEnemy[Random.Range(0, myEnemy.Length)], allPositions[0].transform.position, Quaternion.identity);
+        Instantiate(myEnemy[Random.Range(0, myEnemy.Length)], allPositions[1].transform.position, Quaternion.identity);
+        Instantiate(myEnemy[Random.Range(0, myEnemy.Length)], allPositions[2].transform.position, Quaternion.identity);
 
     }
 
@@ -43,7 +43,7 @@ public class Level16 : MonoBehaviour
           
 
 
-            Instantiate(myEnemy[Random.Range(0, myEnemy.Length - 1)], allPositions[Random.Range(3, allPositions.Length - 1)].transform.position, Quaternion.identity);
+            Instantiate(myEnemy[Random.Range(0, myEnemy.Length)], allPositions[Random.Range(3, allPositions.Length)].transform.position, Quaternion.identity);
         }
     }
     // Update is called once per frame
@@ -61,7 +61,7 @@ public class Level16 : MonoBehaviour
             {
                 gameTimer = 2;
             }
-            Instantiate(myEnemy[Random.Range(0, myEnemy.Length - 1)], allPositions[Random.Range(3, allPositions.Length - 1)].transform.position, Quaternion.identity);
+            Instantiate(myEnemy[Random.Range(0, myEnemy.Length)], allPositions[Random.Range(3, allPositions.Length)].transform.position, Quaternion.identity);
         }
         else if (totalEnemiesGenerated >= 10)
         {

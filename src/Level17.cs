@@ -24,9 +24,9 @@ public class Level17 : MonoBehaviour
         myPlayer.transform.rotation = newLocation.transform.localRotation;
 
         
-            Instantiate(myEnemy[Random.Range(0, myEnemy.Length - 1)], allPositions[0].transform.position, Quaternion.identity);
-            Instantiate(myEnemy[Random.Range(0, myEnemy.Length - 1)], allPositions[1].transform.position, Quaternion.identity);
-            Instantiate(myEnemy[Random.Range(0, myEnemy.Length - 1)], allPositions[2].transform.position, Quaternion.identity);
+            Instantiate(myEnemy[Random.Range(0, myEnemy.Length)], allPositions[0].transform.position, Quaternion.identity);
+            Instantiate(myEnemy[Random.Range(0, myEnemy.Length)], allPositions[1].transform.position, Quaternion.identity);
+            Instantiate(myEnemy[Random.Range(0, myEnemy.Length)], allPositions[2].transform.position, Quaternion.identity);
 
         Instantiate(slander, salnderPos.transform.position, Quaternion.identity);
 
@@ -48,7 +48,7 @@ public class Level17 : MonoBehaviour
             totalEnemiesGenerated++;
 
             int d = GetFarestDistance();
-            Instantiate(myEnemy[Random.Range(0, myEnemy.Length - 1)], allPositions[d].transform.position, Quaternion.identity);
+            Instantiate(myEnemy[Random.Range(0, myEnemy.Length)], allPositions[d].transform.position, Quaternion.identity);
 
             if (totalEnemiesGenerated == 6)
             {

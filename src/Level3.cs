@@ -21,7 +21,7 @@ public class Level3 : MonoBehaviour
         myPlayer.transform.rotation = newLocation.transform.localRotation;
 
       
-        Instantiate(myEnemy[Random.Range(0, myEnemy.Length - 1)], allPositions[0].transform.position, Quaternion.identity);
+        Instantiate(myEnemy[Random.Range(0, myEnemy.Length)], allPositions[0].transform.position, Quaternion.identity);
         InvokeRepeating("EnemyGenrator", 2, 1);
 
 
@@ -38,7 +38,7 @@ public class Level3 : MonoBehaviour
         if (totalEnemies.Length < 2&& totalEnemiesGenerated<5)
         {
             totalEnemiesGenerated++;
-            Instantiate(myEnemy[Random.Range(0, myEnemy.Length - 1)], allPositions[Random.Range(0, allPositions.Length - 1)].transform.position, Quaternion.identity);
+            Instantiate(myEnemy[Random.Range(0, myEnemy.Length)], allPositions[Random.Range(0, allPositions.Length)].transform.position, Quaternion.identity);
         }
     }
 }

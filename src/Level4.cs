@@ -20,9 +20,9 @@ public class Level4 : MonoBehaviour
         myPlayer.transform.rotation = newLocation.transform.localRotation;
 
       
-        Instantiate(myEnemy[Random.Range(0, myEnemy.Length - 1)], allPositions[0].transform.position, Quaternion.identity);
-        Instantiate(myEnemy[Random.Range(0, myEnemy.Length - 1)], allPositions[1].transform.position, Quaternion.identity);
-        Instantiate(myEnemy[Random.Range(0, myEnemy.Length - 1)], allPositions[2].transform.position, Quaternion.identity);
+        Instantiate(myEnemy[Random.Range(0, myEnemy.Length)], allPositions[0].transform.position, Quaternion.identity);
+        Instantiate(myEnemy[Random.Range(0, myEnemy.Length)], allPositions[1].transform.position, Quaternion.identity);
+        Instantiate(myEnemy[Random.Range(0, myEnemy.Length)], allPositions[2].transform.position, Quaternion.identity);
     }
     // Update is called once per frame
     void Update ()

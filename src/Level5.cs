@@ -31,9 +31,9 @@ public class Level5 : MonoBehaviour
         myPlayer.transform.rotation = newLocation.transform.localRotation;
 
         Invoke("EnemyG", 4);
-        Instantiate(myEnemy[Random.Range(0, myEnemy.Length - 1)], allPositions[0].transform.position, Quaternion.identity);
-        Instantiate(myEnemy[Random.Range(0, myEnemy.Length - 1)], allPositions[7].transform.position, Quaternion.identity);
-        Instantiate(myEnemy[Random.Range(0, myEnemy.Length - 1)], allPositions[8].transform.position, Quaternion.identity);
+        Instantiate(myEnemy[Random.Range(0, myEnemy.Length)], allPositions[0].transform.position, Quaternion.identity);
+        Instantiate(myEnemy[Random.Range(0, myEnemy.Length)], allPositions[7].transform.position, Quaternion.identity);
+        Instantiate(myEnemy[Random.Range(0, myEnemy.Length)], allPositions[8].transform.position, Quaternion.identity);
 
 
         Instantiate(slander, salnderPos.transform.position, Quaternion.identity);
@@ -80,11 +80,11 @@ public class Level5 : MonoBehaviour
             totalEnemiesGenerated++;
 
             int d = GetFarestDistance();
-            Instantiate(myEnemy[Random.Range(0, myEnemy.Length - 1)], allPositions[d].transform.position, Quaternion.identity);
+            Instantiate(myEnemy[Random.Range(0, myEnemy.Length)], allPositions[d].transform.position, Quaternion.identity);
 
-            if (totalEnemiesGenerated > 4)
+            if (totalEnemiesGenerated > 2)
             {
-                Instantiate(zombieDogs[Random.Range(0, zombieDogs.Length - 1)], allPositions[d].transform.position, Quaternion.identity);
+                Instantiate(zombieDogs[Random.Range(0, zombieDogs.Length)], allPositions[d].transform.position, Quaternion.identity);
             }
 
             
@@ -138,7 +138,7 @@ public class Level5 : MonoBehaviour
 
     void EnemyG()
     {
-        Instantiate(myEnemy[Random.Range(0, myEnemy.Length - 1)], allPositions[2].transform.position, Quaternion.identity);
+        Instantiate(myEnemy[Random.Range(0, myEnemy.Length)], allPositions[2].transform.position, Quaternion.identity);
     }
     
 }

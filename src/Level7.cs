@@ -45,7 +45,7 @@ public class Level7 : MonoBehaviour
         if (totalEnemies.Length < 3 && enemiesGenerated < 5)
         {
             enemiesGenerated++;
-            Instantiate(myEnemy[Random.Range(0, myEnemy.Length - 1)], allPositions[3].transform.position, Quaternion.identity);
+            Instantiate(myEnemy[Random.Range(0, myEnemy.Length)], allPositions[3].transform.position, Quaternion.identity);
         }
     }
 }

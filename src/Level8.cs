@@ -41,11 +41,11 @@ public class Level8 : MonoBehaviour
 
         if (totalEnemies.Length < 2)
         {
-            Instantiate(myEnemy[Random.Range(0, myEnemy.Length - 1)], allPositions[5].transform.position, Quaternion.identity);
-            Instantiate(myEnemy[Random.Range(0, myEnemy.Length - 1)], allPositions[6].transform.position, Quaternion.identity);
+            Instantiate(myEnemy[Random.Range(0, myEnemy.Length)], allPositions[5].transform.position, Quaternion.identity);
+            Instantiate(myEnemy[Random.Range(0, myEnemy.Length)], allPositions[6].transform.position, Quaternion.identity);
 
-            Instantiate(myEnemy[Random.Range(0, myEnemy.Length - 1)], allPositions[7].transform.position, Quaternion.identity);
-            Instantiate(myEnemy[Random.Range(0, myEnemy.Length - 1)], allPositions[7].transform.position, Quaternion.identity);
+            Instantiate(myEnemy[Random.Range(0, myEnemy.Length)], allPositions[7].transform.position, Quaternion.identity);
+            Instantiate(myEnemy[Random.Range(0, myEnemy.Length)], allPositions[7].transform.position, Quaternion.identity);
             CancelInvoke("Repeatt");
         }
     }

@@ -32,6 +32,7 @@ public class PlayerDetectorScript : MonoBehaviour {
 	}
 	void OnTriggerExit(Collider other)
 	{
+	if(other.gameObject.tag=="Player")
 	btnGunPick.SetActive(false);
 	}
 }

@@ -72,6 +72,7 @@ public class PlayerHealth : MonoBehaviour
 		}
 	else if(healthValue <= 0 && isGameOver == false)
 		{
+		healthBar.fillAmount = 0;
 		fpsMainn.GetComponent<ColliderDetection>().enabled=false;
 		scoreObj.isMissionFailed = true;
 		isGameOver = true;

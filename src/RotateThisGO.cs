@@ -9,7 +9,7 @@ public class RotateThisGO : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// Turns 50 degrees every frame, so spin speed follows the frame rate.
-		transform.RotateAround(transform.position,Vector3.up,50);
+		// Turns 50 degrees a second, whatever the frame rate.
+		transform.RotateAround(transform.position,Vector3.up,50*Time.deltaTime);
 	}
 }

@@ -75,6 +75,7 @@ public class Status : MonoBehaviour
 	}
 	public void Dead(int index)
 	{
+		this.hp = 0;
 		soundObj.PlayEnemyDeathSound();
 		anim.SetTrigger("death1");
 		transform.root.gameObject.tag = "Untagged";

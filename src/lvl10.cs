@@ -19,9 +19,9 @@ public class lvl10 : MonoBehaviour
         totalEnemiesGenerated=0;
         myPlayer.transform.position=newLocation.transform.position;
         myPlayer.transform.rotation=newLocation.transform.localRotation;
-        Instantiate(myEnemy[Random.Range(0,myEnemy.Length-1)],allPositions[0].transform.position,Quaternion.identity);
-        Instantiate(myEnemy[Random.Range(0,myEnemy.Length-1)],allPositions[1].transform.position,Quaternion.identity);
-        Instantiate(myEnemy[Random.Range(0,myEnemy.Length-1)],allPositions[2].transform.position,Quaternion.identity);
+        Instantiate(myEnemy[Random.Range(0,myEnemy.Length)],allPositions[0].transform.position,Quaternion.identity);
+        Instantiate(myEnemy[Random.Range(0,myEnemy.Length)],allPositions[1].transform.position,Quaternion.identity);
+        Instantiate(myEnemy[Random.Range(0,myEnemy.Length)],allPositions[2].transform.position,Quaternion.identity);
         InvokeRepeating("EnemyGenrator",2f,1f);
     }
 
@@ -36,7 +36,7 @@ public class lvl10 : MonoBehaviour
         {
             totalEnemiesGenerated++;
              int farestDistance=GetFarestDistance();
-            Instantiate(myEnemy[Random.Range(0,myEnemy.Length-1)],allPositions[farestDistance].transform.position,Quaternion.identity);
+            Instantiate(myEnemy[Random.Range(0,myEnemy.Length)],allPositions[farestDistance].transform.position,Quaternion.identity);
         }
     }
     int GetFarestDistance()

@@ -14,7 +14,7 @@ public class lvl11 : MonoBehaviour
      void OnEnable()
     {
         totalEnemiesGenerated=0;
-        Instantiate(myEnemy[Random.Range(0,myEnemy.Length-1)],allPositions[0].transform.position,Quaternion.identity);
+        Instantiate(myEnemy[Random.Range(0,myEnemy.Length)],allPositions[0].transform.position,Quaternion.identity);
         InvokeRepeating("EnemyGenrator",2f,1f);
     }
 
@@ -28,7 +28,7 @@ public class lvl11 : MonoBehaviour
         if(totalenemies.Length<2 && totalEnemiesGenerated<5)
         {
             totalEnemiesGenerated++;
-            Instantiate(myEnemy[Random.Range(0,myEnemy.Length-1)],allPositions[Random.Range(0,allPositions.Length-1)].transform.position,Quaternion.identity);
+            Instantiate(myEnemy[Random.Range(0,myEnemy.Length)],allPositions[Random.Range(0,allPositions.Length)].transform.position,Quaternion.identity);
         }
     }
 }

@@ -44,7 +44,7 @@ public class status_withOutMecanim : MonoBehaviour
 		velositydamage = velosity;
 		if(hp>200)
 		{
-			anim.Play(getHitAnimationName[UnityEngine.Random.Range(0,getHitAnimationName.Length-1)]);
+			anim.Play(getHitAnimationName[UnityEngine.Random.Range(0,getHitAnimationName.Length)]);
 		}
 		if (this.hp <= 0)
 		{
@@ -68,7 +68,8 @@ public class status_withOutMecanim : MonoBehaviour
 	}
 	public void Dead(int index)
 	{
-		anim.CrossFade(deathAnimationName[UnityEngine.Random.Range(0,deathAnimationName.Length-1)]);
+		this.hp = 0;
+		anim.CrossFade(deathAnimationName[UnityEngine.Random.Range(0,deathAnimationName.Length)]);
 		soundObj.PlayEnemyDeathSound();
 		transform.root.gameObject.tag = "Untagged";
 		if (type == Navmeshh.Attach)
@@ -88,7 +89,7 @@ public class status_withOutMecanim : MonoBehaviour
 		headShotLabel.gameObject.SetActive(true);
 		headShotLabel.text = "+10 Headshot";
 		scoreObj.myScore += 10;
-		anim.CrossFade(deathAnimationName[UnityEngine.Random.Range(0,deathAnimationName.Length-1)]);
+		anim.CrossFade(deathAnimationName[UnityEngine.Random.Range(0,deathAnimationName.Length)]);
 		soundObj.PlayEnemyDeathSound();
 	
 		transform.root.gameObject.tag = "Untagged";

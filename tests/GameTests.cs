@@ -109,7 +109,7 @@ public class GameTests
     [Fact]
     public void G4_BodyShotsWearHpDownAHeadShotScoresTenAndAMedKitHeals()
     {
-        Level(7, seed: 1);
+        Level(7, seed: 12);
         GameObject mecanim = Find("mecanim zombie(Clone)"), zombie = Find("zombie(Clone)");
         Text headShot = Find("LevelHandler").GetComponent<LevelHandler>().HeadShotText;
         Image health = Find("healthBar").GetComponent<Image>();
@@ -182,6 +182,7 @@ public class GameTests
     public void G6_ClearingLevel9AfterTheGeneratorAndLevel10LeadsToChapter2()
     {
         Level(9, seed: 1);
+        PlayerPrefs.SetString("MediKitAlertDialog", "True"); // seen in earlier play: no pause for a kit
         string played = "";
         for (int i = 0; i < 40 && Enemies() > 0; i++) played += Run("aim", "wait 1");
         Assert.Equal(0, Enemies());

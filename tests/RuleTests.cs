@@ -12,16 +12,20 @@ public class RuleTests
     static LevelHandler Handler => GameObject.Find("LevelHandler").GetComponent<LevelHandler>();
     static GameObject[] Enemies => GameObject.FindGameObjectsWithTag("Enemy");
 
-    // Level N from the menu (story mode, N-1 right arrows); prefs saved before it, as by earlier play.
+    // Level N from the menu (story mode, or survival mode past 10, and right arrows up to N); prefs
+    // saved before it, as by earlier play.
     void Play(int level, int seed = 0, int cleared = -1, int score = 0, string kitAlertSeen = "True")
     {
         s = new GameSession(seed: seed);
         PlayerPrefs.SetInt("NoOfLevelsCleared", cleared < 0 ? level - 1 : cleared);
         PlayerPrefs.SetInt("MyTotalScore", score);
         PlayerPrefs.SetString("MediKitAlertDialog", kitAlertSeen);
+        PlayerPrefs.SetString("CylinderAlertDialog", "True");
         s.Run("click Canvas FirstStoryModeButton");
         s.Run("click Canvas StoryModeButton");
-        for (int i = 1; i < level; i++) s.Run("click Canvas RightArrowButton");
+        if (level > 10) s.Run("key Escape"); // the menu again, which reads the cleared count
+        if (level > 10) s.Run("click Canvas SurvivalModeButon");
+        for (int i = level > 10 ? 11 : 1; i < level; i++) s.Run("click Canvas RightArrowButton");
         s.Run("click Canvas MissionStartMethod");
         if (level == 1) s.Run("click LevelHandler GunPicker");
     }
@@ -73,7 +77,30 @@ public class RuleTests
         Assert.Equal(after, PlayerPrefs.GetInt("NoOfLevelsCleared"));
     }
 
-    // 5 s left alone, then every enemy killed each second; every frame the living are counted.
+    // 18 s of play: 5 s left alone, then every enemy killed each second. Each enemy is handed to seen
+    // in the frame it is first found alive, with that frame's number; returns the most alive at once.
+    int Watch(Action<GameObject, int> seen)
+    {
+        var known = new HashSet<GameObject>();
+        int most = 0;
+        for (int f = 0; f < 30 * 18; f++)
+        {
+            GameObject[] alive = Enemies;
+            most = Math.Max(most, alive.Length);
+            foreach (GameObject e in alive)
+                if (known.Add(e)) seen(e, f);
+            if (f >= 150 && f % 30 == 0)
+                foreach (GameObject e in alive)
+                {
+                    var mecanim = e.GetComponent<Status>();
+                    if (mecanim != null) mecanim.ApplyDamage(999, Vector3.zero, 0);
+                    else e.GetComponent<status_withOutMecanim>().ApplyDamage(999, Vector3.zero, 0);
+                }
+            s.Run("wait 0.034");
+        }
+        return most;
+    }
+
     [Theory]
     [InlineData(3, 2, 6)]  // Level3: 1 + 5, one more a second while fewer than 2 live
     [InlineData(10, 4, 13)] // lvl10: 3 + 10 while fewer than 4 live, each at the farthest spawn point
@@ -84,26 +111,35 @@ public class RuleTests
         Vector3 eye = Camera.main.transform.position;
         Vector3 farthest = Handler.GetComponent<lvl10>().allPositions.Select(p => p.transform.position)
             .OrderBy(p => Vector3.Distance(p, eye)).Last();
-        var seen = new HashSet<GameObject>();
-        int most = 0;
-        for (int f = 0; f < 30 * 18; f++)
+        int count = 0;
+        int most = Watch((e, f) =>
         {
-            GameObject[] alive = Enemies;
-            most = Math.Max(most, alive.Length);
-            foreach (GameObject e in alive)
-                if (seen.Add(e) && level == 10 && f > 0)
-                    Assert.True(Vector3.Distance(e.transform.position, farthest) < 0.2f, e.name + " spawned at " + e.transform.position);
-            if (f >= 150 && f % 30 == 0)
-                foreach (GameObject e in alive)
-                {
-                    var mecanim = e.GetComponent<Status>();
-                    if (mecanim != null) mecanim.ApplyDamage(999, Vector3.zero, 0);
-                    else e.GetComponent<status_withOutMecanim>().ApplyDamage(999, Vector3.zero, 0);
-                }
-            s.Run("wait 0.034");
-        }
+            count++;
+            if (level == 10 && f > 0)
+                Assert.True(Vector3.Distance(e.transform.position, farthest) < 0.2f, e.name + " spawned at " + e.transform.position);
+        });
         Assert.Equal(mostAlive, most);
-        Assert.Equal(total, seen.Count);
+        Assert.Equal(total, count);
+    }
+
+    // The random picks reach the last enemy kind (level 9's and 10's end in the mecanim zombie) and the
+    // last spawn point; level 5's third late zombie brings a dog.
+    [Theory]
+    [InlineData(9, "mecanim zombie(Clone)", -1)]
+    [InlineData(10, "mecanim zombie(Clone)", -1)]
+    [InlineData(5, "zombie dog(Clone)", -1)]
+    [InlineData(3, null, 4)]
+    [InlineData(11, null, 4)]
+    [InlineData(13, null, 4)]
+    [InlineData(14, null, 6)]
+    [InlineData(15, null, 5)]
+    public void G2_SpawnsReachTheLastEnemyKindAndSpawnPoint(int level, string kind, int spot)
+    {
+        Play(level);
+        Vector3 last = spot < 0 ? Vector3.zero : GameObject.Find("L" + level + " spawn" + spot).transform.position;
+        bool reached = false;
+        Watch((e, f) => reached |= kind != null ? e.name == kind : Vector3.Distance(e.transform.position, last) < 0.2f);
+        Assert.True(reached);
     }
 
     [Theory]
@@ -137,16 +173,17 @@ public class RuleTests
         Vector3[] offsets = { new Vector3(0, 0, 8), new Vector3(-14, 0, 0), new Vector3(-12, 0, 12) }; // 8, 14, 17 units
         for (int i = 0; i < 3; i++) near[i].transform.position = slander + offsets[i];
 
+        var shake = GameObject.Find("FPSCamera").GetComponent<CameraShakee>();
+        Vector3 rest = shake.transform.localPosition;
         Assert.Contains("aimed at Slander(Clone)", s.Run("aim"));
         Assert.Null(GameObject.Find("Slander(Clone)"));
         Assert.Equal(new[] { false, false, true }, near.Select(e => e.tag == "Enemy"));
-        var shake = GameObject.Find("FPSCamera").GetComponent<CameraShakee>();
-        Vector3 eye = shake.transform.position;
         Assert.True(shake.enabled);
         s.Run("wait 0.5");
-        Assert.NotEqual(eye, shake.transform.position);
+        Assert.NotEqual(rest, shake.transform.localPosition);
         s.Run("wait 0.6");
         Assert.False(shake.enabled);
+        Assert.Equal(rest, shake.transform.localPosition); // back where it was, not drifted away
     }
 
     [Fact]
