@@ -19,11 +19,18 @@ public class GameTests
         s = new GameSession(null, RuntimePlatform.Android, seed);
         PlayerPrefs.SetInt("NoOfLevelsCleared", n - 1);
         PlayerPrefs.SetInt("MyTotalScore", savedScore);
-        var lines = new List<string> { menu, "click Canvas FirstStoryModeButton", "click Canvas StoryModeButton" };
+        return s.Run(menu) + "\n" + Run(Route(n));
+    }
+
+    /// <summary>The taps from the menu to level n: story mode, and past level 10 back to the menu (which
+    /// then reads the cleared count) and survival mode; right arrows up to n; the mission started.</summary>
+    public static string[] Route(int n)
+    {
+        var lines = new List<string> { "click Canvas FirstStoryModeButton", "click Canvas StoryModeButton" };
         if (n > 10) lines.AddRange(new[] { "key Escape", "click Canvas SurvivalModeButon" });
         for (int i = n > 10 ? 11 : 1; i < n; i++) lines.Add("click Canvas RightArrowButton");
         lines.Add("click Canvas MissionStartMethod");
-        return Run(lines.ToArray());
+        return lines.ToArray();
     }
 
     static GameObject Find(string name) { return GameObject.Find(name); }

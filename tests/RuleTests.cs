@@ -12,8 +12,7 @@ public class RuleTests
     static LevelHandler Handler => GameObject.Find("LevelHandler").GetComponent<LevelHandler>();
     static GameObject[] Enemies => GameObject.FindGameObjectsWithTag("Enemy");
 
-    // Level N from the menu (story mode, or survival mode past 10, and right arrows up to N); prefs
-    // saved before it, as by earlier play.
+    // Level N from the menu by GameTests.Route; prefs saved before it, as by earlier play.
     void Play(int level, int seed = 0, int cleared = -1, int score = 0, string kitAlertSeen = "True")
     {
         s = new GameSession(seed: seed);
@@ -21,12 +20,7 @@ public class RuleTests
         PlayerPrefs.SetInt("MyTotalScore", score);
         PlayerPrefs.SetString("MediKitAlertDialog", kitAlertSeen);
         PlayerPrefs.SetString("CylinderAlertDialog", "True");
-        s.Run("click Canvas FirstStoryModeButton");
-        s.Run("click Canvas StoryModeButton");
-        if (level > 10) s.Run("key Escape"); // the menu again, which reads the cleared count
-        if (level > 10) s.Run("click Canvas SurvivalModeButon");
-        for (int i = level > 10 ? 11 : 1; i < level; i++) s.Run("click Canvas RightArrowButton");
-        s.Run("click Canvas MissionStartMethod");
+        foreach (string line in GameTests.Route(level)) s.Run(line);
         if (level == 1) s.Run("click LevelHandler GunPicker");
     }
 
