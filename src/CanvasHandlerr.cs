@@ -33,7 +33,6 @@ public class CanvasHandlerr : MonoBehaviour
 		PlayerPrefs.SetString("WinningMassage",string.Empty);
 		float mysoundValue = PlayerPrefs.GetFloat("SoundValue", 1);
 		float mymusicValue = PlayerPrefs.GetFloat("MusicValue", 1);
-		float mysenstivityValue = PlayerPrefs.GetFloat("SensValue", 0.2f);
 		PlayerPrefs.SetInt("Gun04StartAvailable",1);
 		if (mysoundValue == 1)
 				{

@@ -26,8 +26,6 @@ public class ColliderDetection : MonoBehaviour
          {
              if(mRayHit.transform.root.tag=="Enemy" || mRayHit.transform.root.tag=="MediKit")
              {
-               RectTransform rectTransform = whiteCrossHair.GetComponent<RectTransform>();
-
                  whiteCrossHair.color =Color.red;
                  whiteCrossHair.GetComponent<Animation>().Play("anim_cross");
 

@@ -31,7 +31,6 @@ public class EnemyAttack : MonoBehaviour {
 		{
 			agent.Stop(true);
 			agent.speed=0;
-			float angle=Vector3.Angle(transform.forward,playerTarget.transform.position-transform.position);
 
 			{
 				RaycastHit hit;

@@ -35,7 +35,7 @@ public class EnemyFire : MonoBehaviour
     {
             GameObject obj = Instantiate(bullet, transform.position, transform.root.rotation) as GameObject;
             obj.GetComponent<Rigidbody>().AddForce(transform.root.forward*500);
-            Destroy(obj.gameObject,2f);
+            Destroy(obj,2f);
     }
     
 }

@@ -19,7 +19,7 @@ public class GenerateBlood : MonoBehaviour {
 			{
 				timerr=2;
 				
-				GameObject temp=(GameObject)Instantiate(blood,transform.position,Quaternion.identity);
+				Instantiate(blood,transform.position,Quaternion.identity);
 			}
 		}
 	}

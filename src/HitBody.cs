@@ -11,12 +11,12 @@ using UnityEngine;
                 if (hit.collider.tag == "Head")
                 {
                     
-                    gameObject.GetComponent<Status>().ApplyDamageWithHeadShot(bullet.Damage,bullet.transform.forward * (float)bullet.HitForce,UnityEngine.Random.Range(0,2));
+                    gameObject.GetComponent<Status>().ApplyDamageWithHeadShot(bullet.Damage,bullet.transform.forward * bullet.HitForce,UnityEngine.Random.Range(0,2));
                 }
                 else
                 {
                  
-                    gameObject.GetComponent<Status>().ApplyDamage(bullet.Damage,bullet.transform.forward * (float)bullet.HitForce,UnityEngine.Random.Range(0,2));
+                    gameObject.GetComponent<Status>().ApplyDamage(bullet.Damage,bullet.transform.forward * bullet.HitForce,UnityEngine.Random.Range(0,2));
                 }
               
             }

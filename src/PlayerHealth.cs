@@ -46,7 +46,6 @@ public class PlayerHealth : MonoBehaviour
 		if(healthValue < 1)
 		{
 		healthValue = healthValue+0.01f;
-		float tttt = healthBar.fillAmount;
 		healthBar.fillAmount = healthValue;
 		}
 		else
@@ -60,7 +59,6 @@ public class PlayerHealth : MonoBehaviour
 	{
 	
 	healthValue = healthValue - v;
-	float tttt = healthBar.fillAmount;
 	if(healthValue > 0)
 		{
 		print("decrease");

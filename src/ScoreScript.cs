@@ -60,8 +60,7 @@ public class ScoreScript : MonoBehaviour {
 	void GameStatusChecker()
 	{
 	
-		GameObject[] en=GameObject.FindGameObjectsWithTag("Enemy");
-		int noOfEnemyLeft=en.Length;
+		int noOfEnemyLeft=GameObject.FindGameObjectsWithTag("Enemy").Length;
 		if(noOfEnemyLeft<=0)
 		{
 		// On level 9, clearing also needs the Generator tagged Gen; until then the check keeps
@@ -99,8 +98,7 @@ public class ScoreScript : MonoBehaviour {
 	}
 	void HidingGunMethod()
 	{
-		GameObject play=GameObject.Find ("Player");
-		play.GetComponent<FPSInputController> ().enabled = false;
+		GameObject.Find ("Player").GetComponent<FPSInputController> ().enabled = false;
 		GameObject[] gg = GameObject.FindGameObjectsWithTag ("myGuns");
 		foreach (GameObject g in gg) {
 						if (g.activeInHierarchy) {
@@ -156,8 +154,7 @@ public class ScoreScript : MonoBehaviour {
 			// timeScale 0 pauses play behind it.
 			if(isAlertBeenShown=="False")
 			{
-				GameObject[] en=GameObject.FindGameObjectsWithTag("Enemy");
-				int noOfEnemyLeft=en.Length;
+				int noOfEnemyLeft=GameObject.FindGameObjectsWithTag("Enemy").Length;
 				if(noOfEnemyLeft>0)
 				{
 				medikitAlertDialog.SetActive(true);

@@ -35,7 +35,6 @@ public class ScriptEnabler : MonoBehaviour
     void EnableDesiredScript(int levlNum)
     {
         (GetComponent(classesName[levlNum-1]) as MonoBehaviour).enabled=true;
-        float val=PlayerPrefs.GetFloat("SoundValue" ,1);
-        AudioListener.volume=val;
+        AudioListener.volume=PlayerPrefs.GetFloat("SoundValue" ,1);
     }
 }

@@ -50,7 +50,6 @@ public class Status : MonoBehaviour
 			return;
 		}
 		this.hp -= damage;
-		float val = (float)(hp) / 100f / 3f;
 		
 		velositydamage = velosity;
 		if (this.hp <= 0)
@@ -65,7 +64,6 @@ public class Status : MonoBehaviour
 			return;
 		}
 		this.hp -= damage;
-		float val = (float)(hp) / 100f / 3f;
 		
 		velositydamage = velosity;
 		if (this.hp <= 0)

@@ -24,7 +24,6 @@ public class Status_MedicalKit : MonoBehaviour {
             return;
      
         hp -= damage;
-        float newhp = ((float)hp / (100f))/3;
     
         velositydamage = velosity;
 	

@@ -27,8 +27,7 @@ public class ZombieAIWithoutMecanimController : MonoBehaviour
         agent.transform.LookAt(Camera.main.transform.position);
         agent.destination=Camera.main.transform.position;
         InvokeRepeating("FollowMainCamera",1f,1f);
-        Animation anima =GetComponent<Animation>();
-        anima[walkAnimationName].speed=startingAnimationSpeed;
+        GetComponent<Animation>()[walkAnimationName].speed=startingAnimationSpeed;
        lvlHandler=GameObject.Find("LevelHandler");
         myPlayer=lvlHandler.GetComponent<LevelHandler>().player;
          redBloodImage=lvlHandler.GetComponent<LevelHandler>().bloodImage;

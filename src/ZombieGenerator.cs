@@ -22,8 +22,7 @@ public class ZombieGenerator : MonoBehaviour
          randomDirection += this.transform.position;
          NavMeshHit hit;
          NavMesh.SamplePosition(randomDirection,out hit,walkRadius,1);
-         Vector3 finalPosition=hit.position;
-         return finalPosition;
+         return hit.position;
      }
     
     void G()
@@ -32,7 +31,7 @@ public class ZombieGenerator : MonoBehaviour
         if(totalenemies.Length<=2)
         {
               Vector3 point=GetRandomPoint();
-        GameObject item=Instantiate(zombie,point,Quaternion.identity) as GameObject;
+        Instantiate(zombie,point,Quaternion.identity);
         }
     }
     }

@@ -11,12 +11,12 @@ using UnityEngine;
                 if (hit.collider.tag == "Head")
                 {
                     
-                    gameObject.GetComponent<status_withOutMecanim>().ApplyDamageWithHeadShot(bullet.Damage,bullet.transform.forward * (float)bullet.HitForce,UnityEngine.Random.Range(0,2));
+                    gameObject.GetComponent<status_withOutMecanim>().ApplyDamageWithHeadShot(bullet.Damage,bullet.transform.forward * bullet.HitForce,UnityEngine.Random.Range(0,2));
                 }
                 else
                 {
                  
-                    gameObject.GetComponent<status_withOutMecanim>().ApplyDamage(bullet.Damage,bullet.transform.forward * (float)bullet.HitForce,UnityEngine.Random.Range(0,2));
+                    gameObject.GetComponent<status_withOutMecanim>().ApplyDamage(bullet.Damage,bullet.transform.forward * bullet.HitForce,UnityEngine.Random.Range(0,2));
                 }
               
             }

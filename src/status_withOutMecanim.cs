@@ -39,7 +39,6 @@ public class status_withOutMecanim : MonoBehaviour
 			return;
 		}
 		this.hp -= damage;
-		float val = (float)(hp)/ 100f / 3f;
 
 		velositydamage = velosity;
 		if(hp>200)
@@ -58,7 +57,6 @@ public class status_withOutMecanim : MonoBehaviour
 			return;
 		}
 		this.hp -= damage;
-		float val = (float)(hp)/ 100f / 3f;
 
 		velositydamage = velosity;
 		if (this.hp <= 0)
