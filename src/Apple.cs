@@ -5,9 +5,9 @@ public class Apple : System.IComparable<Apple>
     public string Name;
     public int price;
 
-    public Apple(string namae_new,int new_price)  
+    public Apple(string new_name,int new_price)  
     {  
-       Name=namae_new;
+       Name=new_name;
        price=new_price;
     }  
     public int CompareTo(Apple other)  

@@ -5,12 +5,12 @@ public class ColliderDetection : MonoBehaviour
 {
     public Image whiteCrossHair;
     private GameObject lvlHandler;
-    private GameObject playerr;
+    private GameObject player;
     // Start is called before the first frame update
     void Start()
     {
         lvlHandler=GameObject.Find("LevelHandler");
-        playerr=lvlHandler.GetComponent<LevelHandler>().player;
+        player=lvlHandler.GetComponent<LevelHandler>().player;
     }
     private void OnEnable() {
 
@@ -20,16 +20,16 @@ public class ColliderDetection : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-         Ray mRaj = Camera.main.ViewportPointToRay(new Vector3(0.5f,0.5f,0));
+         Ray mRay = Camera.main.ViewportPointToRay(new Vector3(0.5f,0.5f,0));
          RaycastHit mRayHit;
-         if(Physics.Raycast(mRaj,out mRayHit,20f))
+         if(Physics.Raycast(mRay,out mRayHit,20f))
          {
              if(mRayHit.transform.root.tag=="Enemy" || mRayHit.transform.root.tag=="MediKit")
              {
                  whiteCrossHair.color =Color.red;
                  whiteCrossHair.GetComponent<Animation>().Play("anim_cross");
 
-                 playerr.GetComponent<GunHanddle>().Shoot();
+                 player.GetComponent<GunHanddle>().Shoot();
              }
              else
              {

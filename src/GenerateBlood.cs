@@ -3,7 +3,7 @@ using UnityEngine;
 public class GenerateBlood : MonoBehaviour {
 
 	public GameObject blood;
-	float timerr;
+	float timer;
 	// Use this for initialization
 	void Start () {
 	}
@@ -14,10 +14,10 @@ public class GenerateBlood : MonoBehaviour {
 		float dist=Vector3.Distance (transform.position, Camera.main.transform.position);
 		// Within 2 units of the camera, spawns blood at once, then every 2 s.
 		if (dist <= 2) {
-			timerr-=Time.deltaTime;
-			if(timerr<=0)
+			timer-=Time.deltaTime;
+			if(timer<=0)
 			{
-				timerr=2;
+				timer=2;
 				
 				Instantiate(blood,transform.position,Quaternion.identity);
 			}

@@ -47,8 +47,8 @@ public class Level17 : MonoBehaviour
         {
             totalEnemiesGenerated++;
 
-            int d = GetFarestDistance();
-            Instantiate(myEnemy[Random.Range(0, myEnemy.Length)], allPositions[d].transform.position, Quaternion.identity);
+            int farthestIndex = GetFarthestPositionIndex();
+            Instantiate(myEnemy[Random.Range(0, myEnemy.Length)], allPositions[farthestIndex].transform.position, Quaternion.identity);
 
             if (totalEnemiesGenerated == 6)
             {
@@ -58,21 +58,21 @@ public class Level17 : MonoBehaviour
           
         }
     }
-    int GetFarestDistance()
+    int GetFarthestPositionIndex()
     {
-        float far = 1;
-        int t = 0;
+        float maxDistance = 1;
+        int index = 0;
         for (int i = 0; i < allPositions.Length; i++)
         {
-            float b;
-            b = Vector3.Distance(allPositions[i].transform.position, Camera.main.transform.position);
+            float distance;
+            distance = Vector3.Distance(allPositions[i].transform.position, Camera.main.transform.position);
 
-            if (b >= far)
+            if (distance >= maxDistance)
             {
-                far = b;
-                t = i;
+                maxDistance = distance;
+                index = i;
             }
         }
-        return t;
+        return index;
     }
 }

@@ -13,7 +13,7 @@ public class Level5 : MonoBehaviour
     public GameObject salnderPos;
     public GameObject slander,alertDialogCylinder,alertDialogMp5Gun;
     public GameObject mp5Gun,alertArrow;
-    bool isalertDialogFormp5Gen;
+    bool isMp5AlertShown;
 
     // Use this for initialization
     void Start()
@@ -24,7 +24,7 @@ public class Level5 : MonoBehaviour
     {
       
         indicator.SetActive(true);
-        isalertDialogFormp5Gen = false;
+        isMp5AlertShown = false;
         Mp5CheckerMethod();
         totalEnemiesGenerated = 0;
         myPlayer.transform.position = newLocation.transform.position;
@@ -55,13 +55,13 @@ public class Level5 : MonoBehaviour
         {
             float dis;
             dis = Vector3.Distance(mp5Gun.transform.position,myPlayer.transform.position);
-            if (dis <= 10&&isalertDialogFormp5Gen==false)
+            if (dis <= 10&&isMp5AlertShown==false)
             {
 
 
 
 
-                isalertDialogFormp5Gen = true;
+                isMp5AlertShown = true;
                 alertDialogMp5Gun.SetActive(true);
                 Time.timeScale = 0;
 
@@ -79,34 +79,34 @@ public class Level5 : MonoBehaviour
         {
             totalEnemiesGenerated++;
 
-            int d = GetFarestDistance();
-            Instantiate(myEnemy[Random.Range(0, myEnemy.Length)], allPositions[d].transform.position, Quaternion.identity);
+            int farthestIndex = GetFarthestPositionIndex();
+            Instantiate(myEnemy[Random.Range(0, myEnemy.Length)], allPositions[farthestIndex].transform.position, Quaternion.identity);
 
             if (totalEnemiesGenerated > 2)
             {
-                Instantiate(zombieDogs[Random.Range(0, zombieDogs.Length)], allPositions[d].transform.position, Quaternion.identity);
+                Instantiate(zombieDogs[Random.Range(0, zombieDogs.Length)], allPositions[farthestIndex].transform.position, Quaternion.identity);
             }
 
             
         }
     }
 
-    int GetFarestDistance()
+    int GetFarthestPositionIndex()
     {
-        float far = 1;
-        int t = 0;
+        float maxDistance = 1;
+        int index = 0;
         for(int i=0; i<allPositions.Length; i++)
         {
-            float b;
-            b = Vector3.Distance(allPositions[i].transform.position, Camera.main.transform.position);
+            float distance;
+            distance = Vector3.Distance(allPositions[i].transform.position, Camera.main.transform.position);
 
-            if (b >= far)
+            if (distance >= maxDistance)
             {
-                far = b;
-                t = i;
+                maxDistance = distance;
+                index = i;
             }
         }
-        return t;
+        return index;
     }
 
     void DialogGenerator()
@@ -123,17 +123,17 @@ public class Level5 : MonoBehaviour
 
     void Mp5CheckerMethod()
     {
-      int t=  PlayerPrefs.GetInt("MP5_AnimAvailable",0);
-        if (t == 0)
+      int mp5Available=  PlayerPrefs.GetInt("MP5_AnimAvailable",0);
+        if (mp5Available == 0)
         {
             alertArrow.SetActive(true);
             mp5Gun.SetActive(true);
         }
         else
         {
-            isalertDialogFormp5Gen = true;
+            isMp5AlertShown = true;
         }
-        print("Alert dialog"+isalertDialogFormp5Gen);
+        print("Alert dialog"+isMp5AlertShown);
     }
 
     void EnemyG()

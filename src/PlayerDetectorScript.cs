@@ -5,11 +5,11 @@ public class PlayerDetectorScript : MonoBehaviour {
 	public GameObject btnGunPick;
 	public GameObject indicator;
 	GameObject lvlHandler;
-	GameObject gunvieww;
+	GameObject gunView;
 	// Use this for initialization
 	void Start () {
 	lvlHandler=GameObject.Find("LevelHandler");
-		gunvieww=lvlHandler.GetComponent<LevelHandler>().gunView;
+		gunView=lvlHandler.GetComponent<LevelHandler>().gunView;
 	}
 	
 	// Update is called once per frame
@@ -23,7 +23,7 @@ public class PlayerDetectorScript : MonoBehaviour {
 			print("sdsds");
 			// The pick button appears only while the gun view is hidden, and any player entry
 			// hides the indicator.
-			if(!gunvieww.activeInHierarchy)
+			if(!gunView.activeInHierarchy)
 			{
 			btnGunPick.SetActive(true);
 			}

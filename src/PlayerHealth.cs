@@ -9,9 +9,9 @@ public class PlayerHealth : MonoBehaviour
 	public Image healthBar;
 	public float healthValue;
 	private GameObject levelhandlerObj;
-	private GameObject redBloddImage;
+	private GameObject redBloodImage;
 	private GameObject PlayerHitImage;
-	private GameObject fpsMainn;
+	private GameObject fpsMain;
 	private ScoreScript scoreObj;
 	private bool isGameOver;
 	private GameObject blackSprite;
@@ -27,7 +27,7 @@ public class PlayerHealth : MonoBehaviour
 	levelhandlerObj = GameObject.Find("LevelHandler");
 	scoreObj = levelhandlerObj.GetComponent<ScoreScript>();
 	soundObj = levelhandlerObj.GetComponent<SoundPlayerScript>();
-	fpsMainn = levelhandlerObj.GetComponent<LevelHandler>().fpsMain;
+	fpsMain = levelhandlerObj.GetComponent<LevelHandler>().fpsMain;
   	string vib = PlayerPrefs.GetString("VibrationStatus", "True");
 			if (vib == "True")
 					{
@@ -71,7 +71,7 @@ public class PlayerHealth : MonoBehaviour
 	else if(healthValue <= 0 && isGameOver == false)
 		{
 		healthBar.fillAmount = 0;
-		fpsMainn.GetComponent<ColliderDetection>().enabled=false;
+		fpsMain.GetComponent<ColliderDetection>().enabled=false;
 		scoreObj.isMissionFailed = true;
 		isGameOver = true;
 		}

@@ -4,13 +4,13 @@ public class PointerDownTracker : MonoBehaviour, IPointerDownHandler, IPointerUp
 {
 	public static bool pointerDown = false;
 	private GameObject lvlHandler;
-	private GameObject Playerr;
+	private GameObject player;
 	private GunHanddle gunHandleObj;
 	private GameObject myGun;
 	void Start()
 	{
 		lvlHandler = GameObject.Find("LevelHandler");
-		Playerr = lvlHandler.GetComponent<LevelHandler>().player;
+		player = lvlHandler.GetComponent<LevelHandler>().player;
 	}
     public void OnPointerDown(PointerEventData eventData)
     {
@@ -31,13 +31,13 @@ public class PointerDownTracker : MonoBehaviour, IPointerDownHandler, IPointerUp
 		{
 			
 			print("DOWN");
-			Playerr.GetComponent<FPSController>().Jump(pointerDown);
+			player.GetComponent<FPSController>().Jump(pointerDown);
 			
 		}
 		
 		else
 		{
-			Playerr.GetComponent<FPSController>().Jump(pointerDown);
+			player.GetComponent<FPSController>().Jump(pointerDown);
 		
 		}
 	}

@@ -8,9 +8,9 @@ using UnityEngine.UI;
 public class ScoreScript : MonoBehaviour {
 	public bool isMissionFailed;
 	GameObject playerObj;
-	GameObject objFinder;
+	GameObject levelHandlerObj;
 	Text myScoreText;
-	GameObject HudPanell;
+	GameObject HudPanel;
 	GameObject MissionCompletePanel;
 	GameObject FailedPanel;
 	GameObject myRevivePanel;
@@ -22,7 +22,7 @@ public class ScoreScript : MonoBehaviour {
 	public int myScore;
 	public bool isMediKitGenerated;
 	public GameObject Generator;
-	int cL;
+	int selectedLevel;
 	// Use this for initialization
 
 	void Start () {
@@ -31,20 +31,20 @@ public class ScoreScript : MonoBehaviour {
 		isMediKitGenerated = false;
 		InvokeRepeating ("GameStatusChecker", 5, 4);
 		loadedSceneNumber=Application.loadedLevel;
-		objFinder=GameObject.Find ("LevelHandler");
-		HudPanell=objFinder.GetComponent<LevelHandler>().HudPanel;
-		MissionCompletePanel=objFinder.GetComponent<LevelHandler>().MissionCompletePanel;
-		FailedPanel=objFinder.GetComponent<LevelHandler>().FailedPanel;
-		myRevivePanel=objFinder.GetComponent<LevelHandler>().RevivePanel;
-		medikitAlertDialog=objFinder.GetComponent<LevelHandler>().AlertDialogPanel;
-		playerObj=objFinder.GetComponent<LevelHandler>().player;
-		gunView=objFinder.GetComponent<LevelHandler>().gunView;
-		myScoreText = objFinder.GetComponent<LevelHandler>().myScoreLabel;
+		levelHandlerObj=GameObject.Find ("LevelHandler");
+		HudPanel=levelHandlerObj.GetComponent<LevelHandler>().HudPanel;
+		MissionCompletePanel=levelHandlerObj.GetComponent<LevelHandler>().MissionCompletePanel;
+		FailedPanel=levelHandlerObj.GetComponent<LevelHandler>().FailedPanel;
+		myRevivePanel=levelHandlerObj.GetComponent<LevelHandler>().RevivePanel;
+		medikitAlertDialog=levelHandlerObj.GetComponent<LevelHandler>().AlertDialogPanel;
+		playerObj=levelHandlerObj.GetComponent<LevelHandler>().player;
+		gunView=levelHandlerObj.GetComponent<LevelHandler>().gunView;
+		myScoreText = levelHandlerObj.GetComponent<LevelHandler>().myScoreLabel;
 		// The score carries across missions through the MyTotalScore pref.
 		myScore = PlayerPrefs.GetInt ("MyTotalScore", 0);
 		myScoreText.text=myScore.ToString();
 		InvokeRepeating ("ScoreScheker", 1, 1);
-		cL=PlayerPrefs.GetInt("SelectedLevel",1);
+		selectedLevel=PlayerPrefs.GetInt("SelectedLevel",1);
 
 		
 		if (!AdMob.isInterstitalReady())
@@ -65,12 +65,12 @@ public class ScoreScript : MonoBehaviour {
 		{
 		// On level 9, clearing also needs the Generator tagged Gen; until then the check keeps
 		// repeating.
-		if(cL==9)
+		if(selectedLevel==9)
 		{
             if(Generator.tag=="Gen")
             {
                 GameObject.Find("Player").GetComponent<FPSController>().Aim(new Vector2(0,0));
-                HudPanell.SetActive(false);
+                HudPanel.SetActive(false);
                 HidingGunMethod();
                 UnlockNextLevel();
                 Invoke("MissionCompletedMethod", 1);
@@ -84,7 +84,7 @@ public class ScoreScript : MonoBehaviour {
 		{
             
 			GameObject.Find("Player").GetComponent<FPSController>().Aim(new Vector2(0,0));
-			HudPanell.SetActive(false);
+			HudPanel.SetActive(false);
 			HidingGunMethod();
 			UnlockNextLevel();
 			Invoke("MissionCompletedMethod", 1);
@@ -99,10 +99,10 @@ public class ScoreScript : MonoBehaviour {
 	void HidingGunMethod()
 	{
 		GameObject.Find ("Player").GetComponent<FPSInputController> ().enabled = false;
-		GameObject[] gg = GameObject.FindGameObjectsWithTag ("myGuns");
-		foreach (GameObject g in gg) {
-						if (g.activeInHierarchy) {
-				g.GetComponent<Gun>().Zooming=false;
+		GameObject[] guns = GameObject.FindGameObjectsWithTag ("myGuns");
+		foreach (GameObject gun in guns) {
+						if (gun.activeInHierarchy) {
+				gun.GetComponent<Gun>().Zooming=false;
 						}
 				}
 	}
@@ -166,7 +166,7 @@ public class ScoreScript : MonoBehaviour {
 	}
 	void ShowFailedOrReviveScreens()
 	{
-		HudPanell.SetActive(false);
+		HudPanel.SetActive(false);
 		HidingGunMethod();
 		GameObject.Find("Player").GetComponent<FPSController>().Aim(new Vector2(0,0));
 		var mytotalScore=PlayerPrefs.GetInt("MyTotalScore");

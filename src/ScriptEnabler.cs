@@ -32,9 +32,9 @@ public class ScriptEnabler : MonoBehaviour
             fpsMain.GetComponent<ColliderDetection>().enabled=true;
         }
     }
-    void EnableDesiredScript(int levlNum)
+    void EnableDesiredScript(int levelNum)
     {
-        (GetComponent(classesName[levlNum-1]) as MonoBehaviour).enabled=true;
+        (GetComponent(classesName[levelNum-1]) as MonoBehaviour).enabled=true;
         AudioListener.volume=PlayerPrefs.GetFloat("SoundValue" ,1);
     }
 }

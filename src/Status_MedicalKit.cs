@@ -39,17 +39,17 @@ public class Status_MedicalKit : MonoBehaviour {
 		soundObj.PlaySlanderExplosionSound();
 		GameObject.Find("FPSCamera").GetComponent<CameraShakee>().enabled = true;
 		Collider[] hitColliders = Physics.OverlapSphere(transform.position, 15);
-		foreach(Collider brick in hitColliders)
+		foreach(Collider hitCollider in hitColliders)
 			{
-			if(brick.transform.root.tag == "Enemy")
+			if(hitCollider.transform.root.tag == "Enemy")
 			{
-			if(brick.GetComponentInChildren<Status>())
+			if(hitCollider.GetComponentInChildren<Status>())
 			{
-			brick.GetComponentInChildren<Status>().Dead(0);
+			hitCollider.GetComponentInChildren<Status>().Dead(0);
 			}
 			else
 			{
-			brick.GetComponentInChildren<status_withOutMecanim>().Dead(0);
+			hitCollider.GetComponentInChildren<status_withOutMecanim>().Dead(0);
 			}
 			}
 			

@@ -52,8 +52,8 @@ public class ZombieAIWithoutMecanimController : MonoBehaviour
                     healthDecreaseRatioTime=1f;
                      redBloodImage.SetActive(true);
                     }
-             int randmm=Random.Range(2,5);
-             if(randmm==3)
+             int rand=Random.Range(2,5);
+             if(rand==3)
              {
                  GameObject.Find("Player").GetComponent<Animation>().Play("anim_Plaer");
              }

@@ -35,11 +35,11 @@ public class lvl10 : MonoBehaviour
         if(totalenemies.Length<4 && totalEnemiesGenerated<10)
         {
             totalEnemiesGenerated++;
-             int farestDistance=GetFarestDistance();
-            Instantiate(myEnemy[Random.Range(0,myEnemy.Length)],allPositions[farestDistance].transform.position,Quaternion.identity);
+             int farthestIndex=GetFarthestPositionIndex();
+            Instantiate(myEnemy[Random.Range(0,myEnemy.Length)],allPositions[farthestIndex].transform.position,Quaternion.identity);
         }
     }
-    int GetFarestDistance()
+    int GetFarthestPositionIndex()
     {
         float maxDistance= 1.0f;
         int index=0;

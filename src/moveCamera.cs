@@ -3,18 +3,18 @@ using UnityEngine;
 public class moveCamera : MonoBehaviour {
 
 	public Joystick joy;
-	CharacterController chart;
+	CharacterController controller;
 	public float movementSpeed;
 	public float rotationSpeed;
 	// Use this for initialization
 	void Start () {
-		chart=GetComponent<CharacterController>();
+		controller=GetComponent<CharacterController>();
 	}
 	
 	// Update is called once per frame
 	void Update () {
 		// Joystick y sets forward speed and x sets turning, both scaled per second.
-		chart.Move(transform.forward*Time.deltaTime*joy.position.y*movementSpeed);
+		controller.Move(transform.forward*Time.deltaTime*joy.position.y*movementSpeed);
 
 		transform.Rotate(0,joy.position.x*Time.deltaTime*rotationSpeed,0);
 
