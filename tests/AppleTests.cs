@@ -4,7 +4,7 @@ using Xunit;
 public class AppleTests
 {
     [Fact]
-    public void O1_ApplesSortByPriceWithNullFirst()
+    public void ApplesSortByPriceWithNullFirst()
     {
         var apples = new List<Apple> { new Apple("red", 30), null, new Apple("green", 10), new Apple("gold", 20) };
         apples.Sort();

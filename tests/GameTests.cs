@@ -6,7 +6,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>The game's jobs G1–G11 of JOBS.md, each played through GameSession as a player would.</summary>
+/// <summary>The game's jobs, each played through GameSession as a player would.</summary>
 public class GameTests
 {
     GameSession s;
@@ -40,7 +40,7 @@ public class GameTests
     static int Count(string text, string what) { return text.Split('\n').Count(l => l == what); }
 
     [Fact]
-    public void G1_Level1OpensWithHelpMeAndTheGunOnTheGroundStartsTheZombies()
+    public void Level1OpensWithHelpMeAndTheGunOnTheGroundStartsTheZombies()
     {
         string opened = Level(1) + s.Run("wait 0.1");
         Assert.Contains("scene 4 loaded", opened);
@@ -66,7 +66,7 @@ public class GameTests
     }
 
     [Fact]
-    public void G2_Levels2And9MoveThePlayerAndSpawnByTheirOwnRules()
+    public void Levels2And9MoveThePlayerAndSpawnByTheirOwnRules()
     {
         Level(2);
         Assert.Equal("Level 2: kill every zombie", Label("objectiveLabel"));
@@ -89,7 +89,7 @@ public class GameTests
     }
 
     [Fact]
-    public void G3_TheCrosshairTurnsRedOnAnEnemyAndTheGunsFireAndSwitch()
+    public void TheCrosshairTurnsRedOnAnEnemyAndTheGunsFireAndSwitch()
     {
         Level(2);
         var cross = Find("crossHair").GetComponent<Image>();
@@ -114,7 +114,7 @@ public class GameTests
     }
 
     [Fact]
-    public void G4_BodyShotsWearHpDownAHeadShotScoresTenAndAMedKitHeals()
+    public void BodyShotsWearHpDownAHeadShotScoresTenAndAMedKitHeals()
     {
         Level(7, seed: 12);
         GameObject mecanim = Find("mecanim zombie(Clone)"), zombie = Find("zombie(Clone)");
@@ -155,7 +155,7 @@ public class GameTests
     }
 
     [Fact]
-    public void G5_ZombiesWakeWalkRunAndBiteAndASoldierFires()
+    public void ZombiesWakeWalkRunAndBiteAndASoldierFires()
     {
         Level(6);
         var all = GameObject.FindGameObjectsWithTag("Enemy");
@@ -186,7 +186,7 @@ public class GameTests
     }
 
     [Fact]
-    public void G6_ClearingLevel9AfterTheGeneratorAndLevel10LeadsToChapter2()
+    public void ClearingLevel9AfterTheGeneratorAndLevel10LeadsToChapter2()
     {
         Level(9, seed: 1);
         PlayerPrefs.SetString("MediKitAlertDialog", "True"); // seen in earlier play: no pause for a kit
@@ -216,7 +216,7 @@ public class GameTests
     }
 
     [Fact]
-    public void G7_DeathOffersAReviveForASavedScoreAboveTwentyFiveElseFails()
+    public void DeathOffersAReviveForASavedScoreAboveTwentyFiveElseFails()
     {
         Action<int> die = score =>
         {
@@ -249,7 +249,7 @@ public class GameTests
     }
 
     [Fact]
-    public void G8_PauseStopsTimeAndResumeReplayAndHomeLeaveIt()
+    public void PauseStopsTimeAndResumeReplayAndHomeLeaveIt()
     {
         Level(2);
         Run("key Escape");
@@ -279,7 +279,7 @@ public class GameTests
     }
 
     [Fact]
-    public void G9_CylinderAndMp5AlertsPauseUntilTheirOkButtons()
+    public void CylinderAndMp5AlertsPauseUntilTheirOkButtons()
     {
         Level(5, seed: 1);
         Run("wait 3.9");
@@ -305,7 +305,7 @@ public class GameTests
     }
 
     [Fact]
-    public void G10_HoldingTheJumpButtonJumps()
+    public void HoldingTheJumpButtonJumps()
     {
         Level(2);
         Transform player = Find("Player").transform;
@@ -318,7 +318,7 @@ public class GameTests
     }
 
     [Fact]
-    public void G11_EffectsSpinMoveWatchFadeAndSilentBlood()
+    public void EffectsSpinMoveWatchFadeAndSilentBlood()
     {
         Level(1, menu: "click Canvas SoundOnnButton");
         TextWriter console = Console.Error;

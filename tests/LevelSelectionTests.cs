@@ -11,7 +11,7 @@ public class LevelSelectionTests
     static string[] Clicks(string method, int n) => Enumerable.Repeat("click Canvas " + method, n).ToArray();
 
     [Fact]
-    public void L1_BrowseShowsChapterImageArrowsAndLock()
+    public void BrowseShowsChapterImageArrowsAndLock()
     {
         var s = new GameSession();
         s.Run(Into(2));
@@ -29,7 +29,7 @@ public class LevelSelectionTests
     [Theory]
     [InlineData(2, 3, 4)]
     [InlineData(3, 12, 5)]
-    public void L2_StartAMissionOrGoBack(int scene, int cleared, int game)
+    public void StartAMissionOrGoBack(int scene, int cleared, int game)
     {
         var s = Cleared(cleared);
         Assert.Contains("scene 1 loaded", Play(s, Into(scene), "click Canvas BackButtonMethod"));

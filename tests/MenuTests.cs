@@ -26,7 +26,7 @@ public class MenuTests
     [Theory]
     [InlineData(0f, 1f, 9)]
     [InlineData(1f, 0f, 10)]
-    public void M1_MenuOpensWithTheSavedSettings(float sound, float music, int cleared)
+    public void MenuOpensWithTheSavedSettings(float sound, float music, int cleared)
     {
         string file = Path.GetTempFileName();
         new GameSession(file);
@@ -63,13 +63,13 @@ public class MenuTests
     }
 
     [Fact]
-    public void M2_SoundToggleSwapsButtonsAndSavesTheValue() => Toggle("Sound", () => AudioListener.volume);
+    public void SoundToggleSwapsButtonsAndSavesTheValue() => Toggle("Sound", () => AudioListener.volume);
 
     [Fact]
-    public void M3_MusicToggleSwapsButtonsAndSavesTheValue() => Toggle("Music", () => MusicVolume);
+    public void MusicToggleSwapsButtonsAndSavesTheValue() => Toggle("Music", () => MusicVolume);
 
     [Fact]
-    public void M4_StoryModeOpensItsPanelClosesOnBackKeyAndStartsScene2()
+    public void StoryModeOpensItsPanelClosesOnBackKeyAndStartsScene2()
     {
         var s = new GameSession();
         Assert.Contains("sound: button click", s.Run("click Canvas FirstStoryModeButton"));
@@ -83,7 +83,7 @@ public class MenuTests
     [Theory]
     [InlineData(9, false)]
     [InlineData(10, true)]
-    public void M5_SurvivalModeOpensScene3OnlyAfterTenLevels(int cleared, bool opens)
+    public void SurvivalModeOpensScene3OnlyAfterTenLevels(int cleared, bool opens)
     {
         var s = Cleared(cleared);
         string said = s.Run("click Canvas SurvivalModeButon");
@@ -93,7 +93,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void M6_ExitShowsTheDialogWithAnAdAndQuitsOrRestarts()
+    public void ExitShowsTheDialogWithAnAdAndQuitsOrRestarts()
     {
         var s = new GameSession();
         foreach (string open in new[] { "click Canvas Exit", "key Escape" })
@@ -111,7 +111,7 @@ public class MenuTests
     [InlineData(RuntimePlatform.Android, "https://play.google.com/store/apps/dev?id=", "https://play.google.com/store/apps/details?id={0}")]
     [InlineData(RuntimePlatform.IPhonePlayer, "https://itunes.apple.com/us/developer/", "http://itunes.apple.com/WebObjects/MZStore.woa/wa/viewContentsUserReviews?id=000000000&")]
     [InlineData(RuntimePlatform.WindowsPlayer, null, null)]
-    public void M7_MoreAndRateOpenTheStorePages(RuntimePlatform platform, string more, string rate)
+    public void MoreAndRateOpenTheStorePages(RuntimePlatform platform, string more, string rate)
     {
         var s = new GameSession(platform: platform);
         string m = s.Run("click Canvas More"), r = s.Run("click Canvas Rate");
@@ -121,7 +121,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void M8_GunSelectionComingSoonAndBackReloadsTheMenu()
+    public void GunSelectionComingSoonAndBackReloadsTheMenu()
     {
         var s = new GameSession();
         s.Run("click Canvas GunSelectionMethod");
@@ -136,7 +136,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void M9_MenuSceneryMoves()
+    public void MenuSceneryMoves()
     {
         var s = new GameSession();
         GameObject[] Enemies() => GameObject.FindGameObjectsWithTag("Enemy");

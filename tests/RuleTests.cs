@@ -37,7 +37,7 @@ public class RuleTests
 
     // Dying 6 s in, the revive falls in the frame of a score save: its cost must hold all the same.
     [Fact]
-    public void G7_ReviveCostsTwentyFiveForGoodAndTheNextDeathFails()
+    public void ReviveCostsTwentyFiveForGoodAndTheNextDeathFails()
     {
         Play(4, score: 26);
         s.Run("wait 6");
@@ -62,7 +62,7 @@ public class RuleTests
     [Theory]
     [InlineData(3, 4)] // clearing level 4 raises the count to 4
     [InlineData(7, 7)] // replaying level 4 keeps 7
-    public void G6_ClearingALevelRaisesButNeverLowersTheClearedCount(int before, int after)
+    public void ClearingALevelRaisesButNeverLowersTheClearedCount(int before, int after)
     {
         Play(4, cleared: before);
         Shoot(() => Enemies.Length == 0);
@@ -99,7 +99,7 @@ public class RuleTests
     [InlineData(3, 2, 6)]  // Level3: 1 + 5, one more a second while fewer than 2 live
     [InlineData(10, 4, 13)] // lvl10: 3 + 10 while fewer than 4 live, each at the farthest spawn point
     [InlineData(8, 4, 8)]  // Level8: 2, 2 more at 3 s, then one refill of 4 once fewer than 2 live
-    public void G2_LevelScriptsKeepTheirSpawnCaps(int level, int mostAlive, int total)
+    public void LevelScriptsKeepTheirSpawnCaps(int level, int mostAlive, int total)
     {
         Play(level);
         Vector3 eye = Camera.main.transform.position;
@@ -127,7 +127,7 @@ public class RuleTests
     [InlineData(13, null, 4)]
     [InlineData(14, null, 6)]
     [InlineData(15, null, 5)]
-    public void G2_SpawnsReachTheLastEnemyKindAndSpawnPoint(int level, string kind, int spot)
+    public void SpawnsReachTheLastEnemyKindAndSpawnPoint(int level, string kind, int spot)
     {
         Play(level);
         Vector3 last = spot < 0 ? Vector3.zero : GameObject.Find("L" + level + " spawn" + spot).transform.position;
@@ -137,9 +137,9 @@ public class RuleTests
     }
 
     [Theory]
-    [InlineData("zombie(Clone)", "Head", 10)] // GameTests.G4 takes the other two: mecanim head, legacy body
+    [InlineData("zombie(Clone)", "Head", 10)] // GameTests.BodyShotsWearHpDownAHeadShotScoresTenAndAMedKitHeals takes the other two: mecanim head, legacy body
     [InlineData("mecanim zombie(Clone)", null, 0)]
-    public void G4_AShotTakesTheGunsDamageAndOnlyAHeadShotKillScores(string enemy, string part, int bonus)
+    public void AShotTakesTheGunsDamageAndOnlyAHeadShotKillScores(string enemy, string part, int bonus)
     {
         Play(1);
         GameObject target = Enemies.First(e => e.name == enemy);
@@ -159,7 +159,7 @@ public class RuleTests
     }
 
     [Fact]
-    public void G4_ShotSlanderKillsEnemiesWithinFifteenUnitsAndShakesTheCamera()
+    public void ShotSlanderKillsEnemiesWithinFifteenUnitsAndShakesTheCamera()
     {
         Play(5);
         Vector3 slander = GameObject.Find("Slander(Clone)").transform.position;
@@ -181,7 +181,7 @@ public class RuleTests
     }
 
     [Fact]
-    public void G9_MedikitAlertShowsOnlyForTheFirstDrop()
+    public void MedikitAlertShowsOnlyForTheFirstDrop()
     {
         Play(6, seed: 4, kitAlertSeen: "False"); // seed 4: two kills drop a med_kit while enemies remain
         var kits = new HashSet<GameObject>();
